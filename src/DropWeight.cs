@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DropWeight : MonoBehaviour {
+
+    void OnTriggerEnter()
+    {
+       
+    }
+}
