@@ -20,6 +20,7 @@ public class GameManager : MonoBehaviour {
         CRegister._GameManager = this;
         // This reads 0 when no score has been saved yet.
         _Score = PlayerPrefs.GetInt("GameScore");
+        _isLeft = PlayerPrefs.GetInt("IsLeftHander") == 1;
 	}
 
 }

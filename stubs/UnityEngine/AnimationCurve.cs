@@ -1,0 +1,114 @@
+// Stand-in for the Unity engine: AnimationCurve and its Keyframe.
+using System;
+
+namespace UnityEngine
+{
+	public struct Keyframe
+	{
+		public float time { get; set; }
+		public float value { get; set; }
+		public float inTangent { get; set; }
+		public float outTangent { get; set; }
+
+		public Keyframe(float time, float value) : this(time, value, 0f, 0f) { }
+
+		public Keyframe(float time, float value, float inTangent, float outTangent)
+		{
+			this.time = time;
+			this.value = value;
+			this.inTangent = inTangent;
+			this.outTangent = outTangent;
+		}
+	}
+
+	public class AnimationCurve
+	{
+		Keyframe[] m_Keys;
+
+		public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
+
+		public Keyframe[] keys
+		{
+			get { return (Keyframe[])m_Keys.Clone(); }
+			set
+			{
+				m_Keys = value == null ? new Keyframe[0] : (Keyframe[])value.Clone();
+				Array.Sort(m_Keys, (p, q) => p.time.CompareTo(q.time));
+			}
+		}
+
+		public int length { get { return m_Keys.Length; } }
+
+		// Adds a key with smooth tangents (slope between its neighbours); -1 if a key already sits at that time.
+		public int AddKey(float time, float value)
+		{
+			int index = 0;
+			while (index < m_Keys.Length && m_Keys[index].time < time)
+				index++;
+			if (index < m_Keys.Length && m_Keys[index].time == time)
+				return -1;
+			float tangent = 0f;
+			if (m_Keys.Length > 0)
+			{
+				Keyframe prev = index > 0 ? m_Keys[index - 1] : new Keyframe(time, value);
+				Keyframe next = index < m_Keys.Length ? m_Keys[index] : new Keyframe(time, value);
+				if (next.time > prev.time)
+					tangent = (next.value - prev.value) / (next.time - prev.time);
+			}
+			Keyframe[] grown = new Keyframe[m_Keys.Length + 1];
+			Array.Copy(m_Keys, 0, grown, 0, index);
+			grown[index] = new Keyframe(time, value, tangent, tangent);
+			Array.Copy(m_Keys, index, grown, index + 1, m_Keys.Length - index);
+			m_Keys = grown;
+			return index;
+		}
+
+		// Clamped to the first and last keys; cubic Hermite between keys.
+		public float Evaluate(float time)
+		{
+			if (m_Keys.Length == 0)
+				return 0f;
+			if (time <= m_Keys[0].time)
+				return m_Keys[0].value;
+			Keyframe last = m_Keys[m_Keys.Length - 1];
+			if (time >= last.time)
+				return last.value;
+			int i = 1;
+			while (m_Keys[i].time < time)
+				i++;
+			Keyframe k0 = m_Keys[i - 1];
+			Keyframe k1 = m_Keys[i];
+			float dt = k1.time - k0.time;
+			if (dt <= 0f || float.IsInfinity(k0.outTangent) || float.IsInfinity(k1.inTangent))
+				return k0.value;
+			float s = (time - k0.time) / dt;
+			float s2 = s * s;
+			float s3 = s2 * s;
+			float h00 = 2f * s3 - 3f * s2 + 1f;
+			float h10 = s3 - 2f * s2 + s;
+			float h01 = -2f * s3 + 3f * s2;
+			float h11 = s3 - s2;
+			return h00 * k0.value + h10 * dt * k0.outTangent + h01 * k1.value + h11 * dt * k1.inTangent;
+		}
+
+		public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
+		{
+			if (timeStart == timeEnd)
+				return new AnimationCurve(new Keyframe(timeStart, valueStart));
+			float slope = (valueEnd - valueStart) / (timeEnd - timeStart);
+			return new AnimationCurve(new Keyframe(timeStart, valueStart, slope, slope), new Keyframe(timeEnd, valueEnd, slope, slope));
+		}
+
+		public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
+		{
+			if (timeStart == timeEnd)
+				return new AnimationCurve(new Keyframe(timeStart, valueStart));
+			return new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
+		}
+
+		public static AnimationCurve Constant(float timeStart, float timeEnd, float value)
+		{
+			return new AnimationCurve(new Keyframe(timeStart, value), new Keyframe(timeEnd, value));
+		}
+	}
+}
