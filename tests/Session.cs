@@ -1,0 +1,48 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+
+/// <summary>
+/// Starts the player as a person would, types the commands, and keeps what it printed and the
+/// saved data it left.
+/// </summary>
+class Session
+{
+	public string Output = "";
+	public readonly string PrefsPath = Path.Combine(Path.GetTempPath(), "sniper-test-" + Guid.NewGuid().ToString("N") + ".prefs");
+
+	/// <summary>Saved data to start from, as "Key=Value" integers.</summary>
+	public Session(params string[] pSaved)
+	{
+		File.WriteAllLines(PrefsPath, pSaved.Select(s => s.Replace("=", "\ti\t")));
+	}
+
+	/// <summary>Runs the player with these commands (one a line) and returns what it printed.</summary>
+	public string Run(string pCommands, int piSeed = 1)
+	{
+		var tStart = new ProcessStartInfo("dotnet", $"\"{Path.Combine(AppContext.BaseDirectory, "player.dll")}\" --prefs \"{PrefsPath}\" --seed {piSeed}")
+		{
+			RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false
+		};
+		using var tProcess = Process.Start(tStart);
+		tProcess.StandardInput.Write(pCommands.Replace("; ", "\n") + "\n");
+		tProcess.StandardInput.Close();
+		Output = tProcess.StandardOutput.ReadToEnd();
+		tProcess.WaitForExit();
+		return Output;
+	}
+
+	/// <summary>What was printed after the last command that starts with this text.</summary>
+	public string After(string pCommand)
+	{
+		int i = Output.LastIndexOf("> " + pCommand);
+		return i < 0 ? "" : Output.Substring(i);
+	}
+
+	public int Saved(string pKey)
+	{
+		var tLine = File.ReadAllLines(PrefsPath).FirstOrDefault(l => l.StartsWith(pKey + "\t"));
+		return tLine == null ? -1 : int.Parse(tLine.Split('\t')[2]);
+	}
+}
