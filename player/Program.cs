@@ -115,10 +115,13 @@ public static class Program
 		return tCanvas.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.gameObject);
 	}
 
-	/// <summary>The frontmost active button of that name; an active button inside it covers it.</summary>
+	/// <summary>
+	/// The frontmost active button of that name: on the newest screen, which covers the screens
+	/// behind it, else in the scene; an active button inside it covers it.
+	/// </summary>
 	static Button Tappable(string pName)
 	{
-		var tRoots = OpenScreens().Reverse().Concat(EngineLoop.Roots().Where(r => r.GetComponent<UICanvasHandler>() == null));
+		var tRoots = OpenScreens().Reverse().Take(1).Concat(EngineLoop.Roots().Where(r => r.GetComponent<UICanvasHandler>() == null));
 		foreach (var tRoot in tRoots)
 		{
 			var tButton = tRoot.GetComponentsInChildren<Button>().LastOrDefault(b => b.name == pName && Shown(b));
