@@ -53,8 +53,12 @@ public static class Program
 		string tVerb = tiSpace < 0 ? pLine : pLine.Substring(0, tiSpace);
 		string tArg = tiSpace < 0 ? "" : pLine.Substring(tiSpace + 1).Trim();
 		float[] tNumbers = tArg.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(s => float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out var f) ? f : float.NaN).ToArray();
+		// A native dialog is modal: taps wait for its answer, and the back key cancels it.
+		var tOpenDialog = AndroidJavaObject.OpenDialogs.LastOrDefault();
+		if (tOpenDialog != null && tVerb == "tap") return "answer the dialog first";
 		switch (tVerb)
 		{
+			case "back" when tOpenDialog != null: tOpenDialog.Cancel(); break;
 			case "tap":
 				var tButton = Tappable(tArg);
 				if (tButton == null) return "no button " + tArg + " to tap";

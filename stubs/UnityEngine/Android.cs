@@ -46,6 +46,13 @@ namespace UnityEngine
 			return false;
 		}
 
+		/// <summary>The back key on an open dialog: it closes with no answer.</summary>
+		public void Cancel()
+		{
+			OpenDialogs.Remove(this);
+			DeviceLog.Write("Android: dialog cancelled");
+		}
+
 		public void Call(string methodName, params object[] args) { Call<object>(methodName, args); }
 
 		public ReturnType Call<ReturnType>(string methodName, params object[] args)

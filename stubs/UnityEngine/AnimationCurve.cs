@@ -37,32 +37,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int length { get { return m_Keys.Length; } }
-
-		// Adds a key with smooth tangents (slope between its neighbours); -1 if a key already sits at that time.
-		public int AddKey(float time, float value)
-		{
-			int index = 0;
-			while (index < m_Keys.Length && m_Keys[index].time < time)
-				index++;
-			if (index < m_Keys.Length && m_Keys[index].time == time)
-				return -1;
-			float tangent = 0f;
-			if (m_Keys.Length > 0)
-			{
-				Keyframe prev = index > 0 ? m_Keys[index - 1] : new Keyframe(time, value);
-				Keyframe next = index < m_Keys.Length ? m_Keys[index] : new Keyframe(time, value);
-				if (next.time > prev.time)
-					tangent = (next.value - prev.value) / (next.time - prev.time);
-			}
-			Keyframe[] grown = new Keyframe[m_Keys.Length + 1];
-			Array.Copy(m_Keys, 0, grown, 0, index);
-			grown[index] = new Keyframe(time, value, tangent, tangent);
-			Array.Copy(m_Keys, index, grown, index + 1, m_Keys.Length - index);
-			m_Keys = grown;
-			return index;
-		}
-
 		// Clamped to the first and last keys; cubic Hermite between keys.
 		public float Evaluate(float time)
 		{
@@ -99,16 +73,5 @@ namespace UnityEngine
 			return new AnimationCurve(new Keyframe(timeStart, valueStart, slope, slope), new Keyframe(timeEnd, valueEnd, slope, slope));
 		}
 
-		public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
-		{
-			if (timeStart == timeEnd)
-				return new AnimationCurve(new Keyframe(timeStart, valueStart));
-			return new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
-		}
-
-		public static AnimationCurve Constant(float timeStart, float timeEnd, float value)
-		{
-			return new AnimationCurve(new Keyframe(timeStart, value), new Keyframe(timeEnd, value));
-		}
 	}
 }

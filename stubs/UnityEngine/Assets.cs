@@ -39,7 +39,6 @@ namespace UnityEngine
 		public float volume = 1f;
 		public float pitch = 1f;
 		public bool mute;
-		public bool playOnAwake = true;
 		public bool isPlaying { get; private set; }
 
 		public void Play()
@@ -72,13 +71,13 @@ namespace UnityEngine
 	{
 		public float speed = 1f;
 		public StateMachineBehaviour[] stateBehaviours = new StateMachineBehaviour[0];
-		public bool isPlayingBack { get; private set; } = true;
 
 		internal override void EngineStart()
 		{
 			foreach (var b in stateBehaviours) EngineLoop.Guard(() => b.OnStateEnter(this, new AnimatorStateInfo(), 0));
 		}
-		public void StopPlayback() { isPlayingBack = false; }
+		/// <summary>Ends playback of recorded frames; nothing is recorded here, so the state goes on.</summary>
+		public void StopPlayback() { }
 	}
 
 	public static class Social
@@ -151,7 +150,6 @@ namespace UnityEngine.Events
 		{
 			mPersistent.Add(new PersistentCall { mTarget = target, mMethod = methodName, mArgument = argument });
 		}
-		public int GetPersistentEventCount() { return mPersistent.Count; }
 
 		internal UnityEventBase CloneFor(Dictionary<Object, Object> map)
 		{
@@ -183,8 +181,6 @@ namespace UnityEngine.Events
 	{
 		[NonSerialized] readonly List<UnityAction> mListeners = new List<UnityAction>();
 		public void AddListener(UnityAction call) { mListeners.Add(call); }
-		public void RemoveListener(UnityAction call) { mListeners.Remove(call); }
-		public void RemoveAllListeners() { mListeners.Clear(); }
 		public void Invoke()
 		{
 			InvokePersistent(new object[0]);
@@ -196,8 +192,6 @@ namespace UnityEngine.Events
 	{
 		[NonSerialized] readonly List<UnityAction<T0>> mListeners = new List<UnityAction<T0>>();
 		public void AddListener(UnityAction<T0> call) { mListeners.Add(call); }
-		public void RemoveListener(UnityAction<T0> call) { mListeners.Remove(call); }
-		public void RemoveAllListeners() { mListeners.Clear(); }
 		public void Invoke(T0 arg0)
 		{
 			InvokePersistent(new object[] { arg0 });

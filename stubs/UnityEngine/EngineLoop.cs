@@ -150,7 +150,6 @@ namespace UnityEngine
 		{
 			Time.frameCount++;
 			Time.unscaledDeltaTime = dt;
-			Time.unscaledTime += dt;
 			Time.deltaTime = dt * Time.timeScale;
 			Time.time += Time.deltaTime;
 
@@ -163,10 +162,8 @@ namespace UnityEngine
 			{
 				mFixedAccumulator -= Time.fixedDeltaTime;
 				Time.deltaTime = Time.fixedDeltaTime;
-				Time.inFixedTimeStep = true;
 				Broadcast("FixedUpdate");
 				Physics.Step(Time.fixedDeltaTime);
-				Time.inFixedTimeStep = false;
 				Time.deltaTime = tFrameDelta;
 			}
 
@@ -230,26 +227,6 @@ namespace UnityEngine
 			finally { EndLoad(); }
 		}
 
-		/// <summary>Builds objects as one scene load does: their Awake waits until all are made.</summary>
-		public static void Build(Action build)
-		{
-			mLoadDepth++;
-			try { build(); }
-			finally { EndLoad(); }
-		}
-
-		/// <summary>Forgets every object and timer, as a fresh start of the player would.</summary>
-		public static void Reset()
-		{
-			foreach (var tRoot in Roots()) DestroyNow(tRoot);
-			mObjects.Clear(); mBehaviours.Clear(); mInvokes.Clear(); mCoroutines.Clear();
-			mPendingDestroys.Clear(); mAwakeQueue.Clear(); mPendingScene = null; mLoadDepth = 0; mFixedAccumulator = 0;
-			Time.Reset();
-			Physics.Reset();
-			QuitRequested = false;
-			Exceptions.Clear();
-			DeviceLog.Lines.Clear();
-		}
 		#endregion
 	}
 }

@@ -1,12 +1,10 @@
-// Stand-in for the Unity engine: GameObject, Component, Behaviour and SendMessage.
+// Stand-in for the Unity engine: GameObject, Component and Behaviour.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-
 	public sealed class GameObject : Object
 	{
 		[NonSerialized] internal List<Component> mComponents = new List<Component>();
@@ -40,7 +38,6 @@ namespace UnityEngine
 				return !mDestroyed;
 			}
 		}
-		public bool CompareTag(string pTag) { return tag == pTag; }
 
 		public void SetActive(bool value)
 		{
@@ -107,12 +104,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			foreach (var c in mComponents.ToArray())
-				if (c is MonoBehaviour m) EngineLoop.Send(m, methodName, value == null ? new object[0] : new[] { value });
-		}
-
 		public static GameObject Find(string name)
 		{
 			foreach (var tRoot in EngineLoop.Roots())
@@ -133,10 +124,6 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public static GameObject FindWithTag(string pTag)
-		{
-			return EngineLoop.mObjects.FirstOrDefault(g => !g.mDestroyed && g.activeInHierarchy && g.tag == pTag);
-		}
 	}
 
 	public class Component : Object
@@ -147,7 +134,6 @@ namespace UnityEngine
 		public Transform transform { get { return mGameObject.transform; } }
 		public override string name { get { return mGameObject.name; } set { mGameObject.name = value; } }
 		public string tag { get { return mGameObject.tag; } set { mGameObject.tag = value; } }
-		public bool CompareTag(string pTag) { return mGameObject.tag == pTag; }
 
 		public T GetComponent<T>() { return mGameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return mGameObject.GetComponent(type); }
@@ -155,7 +141,6 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>(bool includeInactive = false) { return mGameObject.GetComponentInChildren<T>(includeInactive); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return mGameObject.GetComponentsInChildren<T>(includeInactive); }
 		public T GetComponentInParent<T>() { return mGameObject.GetComponentInParent<T>(); }
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { mGameObject.SendMessage(methodName, value, options); }
 	}
 
 	public class Behaviour : Component

@@ -11,8 +11,6 @@ namespace UnityEngine
 		internal float mSeconds;
 		public WaitForSeconds(float seconds) { mSeconds = seconds; }
 	}
-	public class WaitForEndOfFrame : YieldInstruction { }
-	public class WaitForFixedUpdate : YieldInstruction { }
 
 	public sealed class Coroutine : YieldInstruction
 	{
@@ -71,7 +69,6 @@ namespace UnityEngine
 		}
 		public void CancelInvoke() { EngineLoop.mInvokes.RemoveAll(i => i.mTarget == (object)this); }
 		public void CancelInvoke(string methodName) { EngineLoop.mInvokes.RemoveAll(i => i.mTarget == (object)this && i.mMethod == methodName); }
-		public bool IsInvoking(string methodName) { return EngineLoop.mInvokes.Exists(i => i.mTarget == (object)this && i.mMethod == methodName); }
 		#endregion
 
 		#region Coroutines
@@ -90,9 +87,7 @@ namespace UnityEngine
 			return c;
 		}
 		public void StopCoroutine(string methodName) { Stop(c => c.mName == methodName); }
-		public void StopCoroutine(IEnumerator routine) { Stop(c => c.mRoutine == routine); }
 		public void StopCoroutine(Coroutine routine) { Stop(c => c == routine); }
-		public void StopAllCoroutines() { Stop(c => true); }
 		void Stop(Predicate<Coroutine> match)
 		{
 			foreach (var c in EngineLoop.mCoroutines.ToArray())

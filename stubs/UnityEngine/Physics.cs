@@ -68,7 +68,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return collider.gameObject; } }
 		public Transform transform { get { return collider.transform; } }
 		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
-		public Vector3 relativeVelocity { get; internal set; }
 	}
 
 	public class Collision2D
@@ -80,8 +79,6 @@ namespace UnityEngine
 	{
 		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 		static HashSet<(Collider, Collider)> mTouching = new HashSet<(Collider, Collider)>();
-
-		internal static void Reset() { mTouching.Clear(); }
 
 		static bool Live(Collider c) { return !c.mDestroyed && c.enabled && c.gameObject.activeInHierarchy; }
 
@@ -132,7 +129,7 @@ namespace UnityEngine
 		static void Send(Collider to, Collider other, string message)
 		{
 			if (to.mDestroyed || !to.gameObject.activeInHierarchy) return;
-			object tArg = message.StartsWith("OnCollision") ? new Collision { collider = other, relativeVelocity = (other.attachedRigidbody?.velocity ?? Vector3.zero) - (to.attachedRigidbody?.velocity ?? Vector3.zero) } : (object)other;
+			object tArg = message.StartsWith("OnCollision") ? new Collision { collider = other } : (object)other;
 			foreach (var m in to.gameObject.GetComponents<MonoBehaviour>())
 				if (m.enabled) EngineLoop.Send(m, message, tArg);
 		}

@@ -13,14 +13,11 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 		public static float unscaledDeltaTime { get; internal set; }
 		public static float time { get; internal set; }
-		public static float unscaledTime { get; internal set; }
 		public static float fixedDeltaTime = 0.02f;
 		public static int frameCount { get; internal set; }
-		public static bool inFixedTimeStep { get; internal set; }
-		internal static void Reset() { timeScale = 1f; deltaTime = unscaledDeltaTime = time = unscaledTime = 0f; frameCount = 0; }
 	}
 
-	public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32 }
+	public enum KeyCode { None = 0, Escape = 27 }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch
@@ -50,7 +47,6 @@ namespace UnityEngine
 			mTouches.Clear();
 			mTouches.Add(new Touch { position = position, deltaPosition = position - tLast, phase = phase });
 		}
-		public static void Clear() { mKeysDown.Clear(); mTouches.Clear(); acceleration = Vector3.zero; }
 
 		internal static void EndFrame()
 		{
@@ -75,7 +71,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float orthographicSize = 5f;
-		public float fieldOfView = 60f;
 		public static Camera main
 		{
 			get { return EngineLoop.mBehaviours.OfType<Camera>().FirstOrDefault(c => c.isActiveAndEnabled && c.tag == "MainCamera"); }
@@ -93,12 +88,10 @@ namespace UnityEngine
 		}
 	}
 
-	public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
 	public class Canvas : Behaviour
 	{
 		public Camera worldCamera;
 		public float planeDistance = 100f;
-		public RenderMode renderMode;
 	}
 
 	public enum RuntimePlatform { Android = 11, IPhonePlayer = 8, LinuxPlayer = 13 }

@@ -51,7 +51,6 @@ namespace UnityEngine
 			if (relativeTo == Space.Self) mLocalRotation = mLocalRotation * Quaternion.Euler(eulers);
 			else rotation = Quaternion.Euler(eulers) * rotation;
 		}
-		public void Translate(Vector3 translation) { position += rotation * translation; }
 
 		public Transform parent { get { return mParent; } set { SetParent(value, true); } }
 		public void SetParent(Transform p) { SetParent(p, true); }
@@ -69,8 +68,6 @@ namespace UnityEngine
 				mLocalScale = new Vector3(s.x == 0 ? 0 : tScale.x / s.x, s.y == 0 ? 0 : tScale.y / s.y, s.z == 0 ? 0 : tScale.z / s.z);
 			}
 		}
-		public void SetAsLastSibling() { if (mParent != null) { mParent.mChildren.Remove(this); mParent.mChildren.Add(this); } }
-		public int GetSiblingIndex() { return mParent == null ? 0 : mParent.mChildren.IndexOf(this); }
 
 		public Transform root { get { Transform t = this; while (t.mParent != null) t = t.mParent; return t; } }
 		public int childCount { get { return mChildren.Count; } }
@@ -91,7 +88,5 @@ namespace UnityEngine
 
 	public class RectTransform : Transform
 	{
-		public Vector2 sizeDelta = new Vector2(100, 100);
-		public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
 	}
 }
