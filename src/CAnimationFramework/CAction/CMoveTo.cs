@@ -3,41 +3,19 @@ using UnityEngine;
 namespace CAnimationFramework.CAction
 {
 	/// <summary>
-	/// Tweens the transform's localPosition from its value when the action starts.
+	/// Tweens the transform's localPosition.
 	/// </summary>
-	public class CMoveTo : CAction
+	public class CMoveTo : CTransformTo
 	{
-		#region Private Variables
-		private Transform mTransform;
-		private Vector3 mvStart;
-		private Vector3 mvEnd;
-		#endregion
-
 		public static CMoveTo Move(Transform pTransform, Vector3 pvLocalPosition, float pfDuration)
 		{
-			CMoveTo cAction = new CMoveTo();
-			cAction.mTransform = pTransform;
-			cAction.mvEnd = pvLocalPosition;
-			cAction.mfDuration = pfDuration;
-			return cAction;
+			return Setup(new CMoveTo(), pTransform, pvLocalPosition, pfDuration);
 		}
 
-		#region CAction
-		public override void StartAction()
+		protected override Vector3 Value
 		{
-			base.StartAction();
-			mvStart = mTransform.localPosition;
+			get { return mTransform.localPosition; }
+			set { mTransform.localPosition = value; }
 		}
-
-		public override void UpdateWithProgress(float pfProgress)
-		{
-			mTransform.localPosition = mvStart + (mvEnd - mvStart) * pfProgress;
-		}
-
-		public override bool IsTargetAlive()
-		{
-			return mTransform != null;
-		}
-		#endregion
 	}
 }

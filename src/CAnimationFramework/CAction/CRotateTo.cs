@@ -3,41 +3,19 @@ using UnityEngine;
 namespace CAnimationFramework.CAction
 {
 	/// <summary>
-	/// Tweens the transform's localEulerAngles from its value when the action starts.
+	/// Tweens the transform's localEulerAngles.
 	/// </summary>
-	public class CRotateTo : CAction
+	public class CRotateTo : CTransformTo
 	{
-		#region Private Variables
-		private Transform mTransform;
-		private Vector3 mvStart;
-		private Vector3 mvEnd;
-		#endregion
-
 		public static CRotateTo Rotate(Transform pTransform, Vector3 pvLocalEulerAngles, float pfDuration)
 		{
-			CRotateTo cAction = new CRotateTo();
-			cAction.mTransform = pTransform;
-			cAction.mvEnd = pvLocalEulerAngles;
-			cAction.mfDuration = pfDuration;
-			return cAction;
+			return Setup(new CRotateTo(), pTransform, pvLocalEulerAngles, pfDuration);
 		}
 
-		#region CAction
-		public override void StartAction()
+		protected override Vector3 Value
 		{
-			base.StartAction();
-			mvStart = mTransform.localEulerAngles;
+			get { return mTransform.localEulerAngles; }
+			set { mTransform.localEulerAngles = value; }
 		}
-
-		public override void UpdateWithProgress(float pfProgress)
-		{
-			mTransform.localEulerAngles = mvStart + (mvEnd - mvStart) * pfProgress;
-		}
-
-		public override bool IsTargetAlive()
-		{
-			return mTransform != null;
-		}
-		#endregion
 	}
 }

@@ -3,41 +3,19 @@ using UnityEngine;
 namespace CAnimationFramework.CAction
 {
 	/// <summary>
-	/// Tweens the transform's localScale from its value when the action starts.
+	/// Tweens the transform's localScale.
 	/// </summary>
-	public class CScaleTo : CAction
+	public class CScaleTo : CTransformTo
 	{
-		#region Private Variables
-		private Transform mTransform;
-		private Vector3 mvStart;
-		private Vector3 mvEnd;
-		#endregion
-
 		public static CScaleTo Scale(Transform pTransform, Vector3 pvLocalScale, float pfDuration)
 		{
-			CScaleTo cAction = new CScaleTo();
-			cAction.mTransform = pTransform;
-			cAction.mvEnd = pvLocalScale;
-			cAction.mfDuration = pfDuration;
-			return cAction;
+			return Setup(new CScaleTo(), pTransform, pvLocalScale, pfDuration);
 		}
 
-		#region CAction
-		public override void StartAction()
+		protected override Vector3 Value
 		{
-			base.StartAction();
-			mvStart = mTransform.localScale;
+			get { return mTransform.localScale; }
+			set { mTransform.localScale = value; }
 		}
-
-		public override void UpdateWithProgress(float pfProgress)
-		{
-			mTransform.localScale = mvStart + (mvEnd - mvStart) * pfProgress;
-		}
-
-		public override bool IsTargetAlive()
-		{
-			return mTransform != null;
-		}
-		#endregion
 	}
 }
