@@ -17,6 +17,7 @@ public static class Program
 	const float FrameTime = 0.02f;
 	static int miLogShown;
 	static Vector2 mvTouch;
+	static bool mbShaken;
 
 	public static int Main(string[] args)
 	{
@@ -97,7 +98,16 @@ public static class Program
 
 	static void Run(float pfSeconds)
 	{
-		for (int i = 0; i < Mathf.RoundToInt(pfSeconds / FrameTime) && !EngineLoop.QuitRequested; i++) EngineLoop.Frame(FrameTime);
+		for (int i = 0; i < Mathf.RoundToInt(pfSeconds / FrameTime) && !EngineLoop.QuitRequested; i++) Frame();
+	}
+
+	/// <summary>One frame; a camera that moved off its place and back is seen as the view shaking.</summary>
+	static void Frame()
+	{
+		var tCamera = Camera.main;
+		Vector3 tBefore = tCamera == null ? Vector3.zero : tCamera.transform.position;
+		EngineLoop.Frame(FrameTime);
+		if (tCamera != null && tCamera == Camera.main && tCamera.transform.position != tBefore) mbShaken = true;
 	}
 
 	/// <summary>Runs frames until no screen has animated and no scene load waited for a while (at most 6 s).</summary>
@@ -106,7 +116,7 @@ public static class Program
 		int tiQuiet = 0;
 		for (int i = 0; i < 300 && tiQuiet < 15 && !EngineLoop.QuitRequested; i++)
 		{
-			EngineLoop.Frame(FrameTime);
+			Frame();
 			bool tbBusy = OpenScreens().Any(s => s.GetComponent<GUIItemsManager>()?.mbIsAnimating == true) || EngineLoop.SceneLoadPending;
 			tiQuiet = tbBusy ? 0 : tiQuiet + 1;
 		}
@@ -143,6 +153,8 @@ public static class Program
 	{
 		var tOut = new List<string>();
 		foreach (var tScreen in OpenScreens()) tOut.Add("screen " + tScreen.name + ": " + Describe(tScreen.transform));
+		if (mbShaken) tOut.Add("the view shook");
+		mbShaken = false;
 		var tAim = GameObject.Find("SniperPoint");
 		if (tAim != null)
 		{
