@@ -161,6 +161,9 @@ public static class Program
 			tOut.Add("aim " + Xy(tAim.transform.position) + "  scope " + Xy(GameObject.Find("Scope").transform.position) + "  zoom x" + F(GameObject.Find("Scope").transform.localScale.x));
 			var tWeights = EngineLoop.AllObjects().Where(g => g.activeInHierarchy && g.GetComponent<Weight>() != null).Select(g => Xy(g.transform.position) + (g.GetComponent<Rigidbody>().isKinematic ? "" : " falling"));
 			tOut.Add("weights: " + string.Join(", ", tWeights));
+			var tScaled = EngineLoop.AllObjects().Where(g => g.GetComponent<AdjustResolution>() != null || g.GetComponent<AdjustScale>() != null
+				|| g.GetComponent<AdjustAccordingBuilding>() != null || g.GetComponent<BulletProofScale>() != null);
+			tOut.Add("widths: " + string.Join(", ", tScaled.Select(g => g.name + " " + F(g.transform.localScale.x))));
 		}
 		var tThieves = EngineLoop.AllObjects().Where(g => g.activeInHierarchy && g.tag == "Thief" && g.transform.parent == null)
 			.Select(g => g.name + " " + Xy(g.transform.position) + (g.GetComponent<Thief>()?._isDead == true ? " dead" : ""));

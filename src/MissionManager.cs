@@ -289,7 +289,7 @@ public class MissionManager : MonoBehaviour
 
                 // Only replaying the furthest mission reached raises the count; replaying an
                 // earlier mission leaves it unchanged.
-                if (_MissionNumber >= LevoneFinishedMission)
+                if (_MissionNumber > LevoneFinishedMission)
                 {
                     LevoneFinishedMission += 1;
 
@@ -320,7 +320,7 @@ public class MissionManager : MonoBehaviour
                     }
                 }
 
-                if (_MissionNumber >= LevtwoFinishedMission)
+                if (_MissionNumber > LevtwoFinishedMission)
                 {
                     LevtwoFinishedMission += 1;
 
@@ -344,7 +344,7 @@ public class MissionManager : MonoBehaviour
                     OnLevelSelected (3);
                 }
 
-                if (_MissionNumber >= LevThreeFinishedMission)
+                if (_MissionNumber > LevThreeFinishedMission)
                 {
                     LevThreeFinishedMission += 1;
 

@@ -40,6 +40,14 @@ class Session
 		return i < 0 ? "" : Output.Substring(i);
 	}
 
+	/// <summary>What the nth command (1-based; 0 = the last) starting with this text printed, up to the next command.</summary>
+	public string Step(string pCommand, int piNth = 0)
+	{
+		var tSteps = ("\n" + Output).Split("\n> ").Where(s => s.StartsWith(pCommand)).ToArray();
+		int i = piNth > 0 ? piNth - 1 : tSteps.Length - 1;
+		return i >= 0 && i < tSteps.Length ? tSteps[i] : "";
+	}
+
 	public int Saved(string pKey)
 	{
 		var tLine = File.ReadAllLines(PrefsPath).FirstOrDefault(l => l.StartsWith(pKey + "\t"));
