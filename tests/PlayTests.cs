@@ -56,7 +56,9 @@ public class PlayTests
 	public void ZoomFireStatusAndAnEscapeFailsTheMission()
 	{
 		var s = new Session(Skip, Drag);
-		s.Run(Mission1 + "; tap ZoomIn; tap ZoomOut; wait 2; tap BulletTrigger; wait 8");
+		s.Run(Mission1 + "; tap ZoomIn; tap ZoomOut; tilt 0.6 0.3; wait 2; tap BulletTrigger; wait 8");
+		// In drag mode the tilt leaves the aim alone.
+		Assert.Contains("aim (0.00, 0.00)", s.Step("wait 2"));
 		Assert.Contains("[BulletTrigger] [ZoomOut] \"6/6\"", s.Step("tap ZoomIn"));
 		Assert.Contains("zoom x1.25", s.Step("tap ZoomIn"));
 		Assert.Contains("[BulletTrigger] [ZoomIn] \"6/6\"", s.Step("tap ZoomOut"));
