@@ -38,7 +38,17 @@ namespace UnityEngine
 		public bool loop;
 		public float volume = 1f;
 		public float pitch = 1f;
-		public bool mute;
+		bool mMute;
+		/// <summary>Unmuted while it loops on, it is heard again.</summary>
+		public bool mute
+		{
+			get { return mMute; }
+			set
+			{
+				if (mMute && !value && loop && isPlaying && clip != null) DeviceLog.Write("Music: " + clip.name);
+				mMute = value;
+			}
+		}
 		public bool isPlaying { get; private set; }
 
 		public void Play()
