@@ -10,12 +10,13 @@ using System.Linq;
 class Session
 {
 	public string Output = "";
-	public readonly string PrefsPath = Path.Combine(Path.GetTempPath(), "sniper-test-" + Guid.NewGuid().ToString("N") + ".prefs");
+	readonly string PrefsPath = Path.Combine(Path.GetTempPath(), "sniper-test-" + Guid.NewGuid().ToString("N") + ".prefs");
+	string[] mSaved;
 
-	/// <summary>Saved data to start from, as "Key=Value" integers.</summary>
+	/// <summary>Saved data to start from, as "Key=Value" integers; kept between runs, as on a device.</summary>
 	public Session(params string[] pSaved)
 	{
-		File.WriteAllLines(PrefsPath, pSaved.Select(s => s.Replace("=", "\ti\t")));
+		mSaved = pSaved.Select(s => s.Replace("=", "\ti\t")).ToArray();
 	}
 
 	/// <summary>Runs the player with these commands (one a line) and returns what it printed.</summary>
@@ -25,11 +26,14 @@ class Session
 		{
 			RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false
 		};
+		File.WriteAllLines(PrefsPath, mSaved);
 		using var tProcess = Process.Start(tStart);
 		tProcess.StandardInput.Write(pCommands.Replace("; ", "\n") + "\n");
 		tProcess.StandardInput.Close();
 		Output = tProcess.StandardOutput.ReadToEnd();
 		tProcess.WaitForExit();
+		mSaved = File.ReadAllLines(PrefsPath);
+		File.Delete(PrefsPath);
 		return Output;
 	}
 
@@ -50,7 +54,7 @@ class Session
 
 	public int Saved(string pKey)
 	{
-		var tLine = File.ReadAllLines(PrefsPath).FirstOrDefault(l => l.StartsWith(pKey + "\t"));
+		var tLine = mSaved.FirstOrDefault(l => l.StartsWith(pKey + "\t"));
 		return tLine == null ? -1 : int.Parse(tLine.Split('\t')[2]);
 	}
 }
