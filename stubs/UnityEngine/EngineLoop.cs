@@ -223,7 +223,7 @@ namespace UnityEngine
 				if (!tRoot.mDontDestroy) DestroyNow(tRoot);
 			SceneManager.mActive = new Scene(tScene);
 			mLoadDepth++;
-			try { SceneManager.RaiseLoaded(); }
+			try { Guard(SceneManager.RaiseLoaded); }
 			finally { EndLoad(); }
 		}
 

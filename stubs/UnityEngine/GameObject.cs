@@ -59,7 +59,7 @@ namespace UnityEngine
 					Type t = f.FieldType;
 					if (f.GetValue(c) != null || typeof(Object).IsAssignableFrom(t) || t == typeof(string)) continue;
 					if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
-					else if (t.IsClass && t.IsSerializable && t.GetConstructor(Type.EmptyTypes) != null) f.SetValue(c, Activator.CreateInstance(t));
+					else if (t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && t.GetConstructor(Type.EmptyTypes) != null) f.SetValue(c, Activator.CreateInstance(t));
 				}
 			mComponents.Add(c);
 			if (c is Behaviour b) EngineLoop.mBehaviours.Add(b);

@@ -93,7 +93,7 @@ namespace UnityEngine
 			{
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsNotSerialized || f.IsInitOnly || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
+					if (f.IsDefined(typeof(NonSerializedAttribute), false) || f.IsInitOnly || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
 					bool tbEngineField = t.Assembly == typeof(Object).Assembly;
 					if (!tbEngine || !tbEngineField)
 						if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
@@ -122,7 +122,7 @@ namespace UnityEngine
 			}
 			if (v is AnimationCurve curve) return new AnimationCurve((Keyframe[])curve.keys.Clone());
 			if (tType.IsValueType) return v;
-			if (tType.IsSerializable && tType.GetConstructor(Type.EmptyTypes) != null)
+			if (tType.IsDefined(typeof(SerializableAttribute), false) && tType.GetConstructor(Type.EmptyTypes) != null)
 			{
 				object tCopy = Activator.CreateInstance(tType);
 				foreach (var f in tType.GetFields(BindingFlags.Instance | BindingFlags.Public))
