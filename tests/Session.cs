@@ -37,13 +37,6 @@ class Session
 		return Output;
 	}
 
-	/// <summary>What was printed after the last command that starts with this text.</summary>
-	public string After(string pCommand)
-	{
-		int i = Output.LastIndexOf("> " + pCommand);
-		return i < 0 ? "" : Output.Substring(i);
-	}
-
 	/// <summary>What the nth command (1-based; 0 = the last) starting with this text printed, up to the next command.</summary>
 	public string Step(string pCommand, int piNth = 0)
 	{
