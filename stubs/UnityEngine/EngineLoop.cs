@@ -31,8 +31,6 @@ namespace UnityEngine
 
 		/// <summary>Set by Application.Quit: the host ends its loop.</summary>
 		public static bool QuitRequested { get; internal set; }
-		/// <summary>Exceptions thrown by scripts; like Unity, they are logged and the loop goes on.</summary>
-		public static readonly List<Exception> Exceptions = new List<Exception>();
 
 		public static bool SceneLoadPending { get { return mPendingScene != null; } }
 		public static IEnumerable<GameObject> Roots() { return mObjects.Where(g => !g.mDestroyed && g.transform.mParent == null).ToArray(); }
@@ -61,13 +59,13 @@ namespace UnityEngine
 			Guard(() => m.Invoke(target, m.GetParameters().Length == 0 ? null : args));
 		}
 
+		/// <summary>Runs script code; like Unity, a throw is logged and the loop goes on.</summary>
 		public static void Guard(Action action)
 		{
 			try { action(); }
 			catch (Exception e)
 			{
 				while (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
-				Exceptions.Add(e);
 				DeviceLog.Write("Exception: " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n').FirstOrDefault()?.Trim());
 			}
 		}
