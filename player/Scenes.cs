@@ -24,9 +24,12 @@ static class Scenes
 		return new TextAsset(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Levels", pFile)));
 	}
 
-	static void Camera(Vector3 pPosition)
+	static GameObject Camera(params Type[] pComponents)
 	{
-		Make("Main Camera", null, pPosition, typeof(Camera)).tag = "MainCamera";
+		var tCamera = Make("Main Camera", null, Vector3.zero, typeof(Camera));
+		tCamera.tag = "MainCamera";
+		foreach (var tType in pComponents) tCamera.AddComponent(tType);
+		return tCamera;
 	}
 
 	static void Boot()
@@ -46,12 +49,11 @@ static class Scenes
 			Common.SFX_Scream4, Common.SFX_HeadShot, Common.SFX_Blood, Common.SFX_Splash);
 
 		// Prefabs lie under an inactive holder, kept with the canvas, so they never wake.
-		var tHolder = Make("Prefabs", null, Vector3.zero);
-		tHolder.SetActive(false);
+		var tHolder = Holder();
 		UnityEngine.Object.DontDestroyOnLoad(tHolder);
 		var tCanvas = Make("Canvas", null, Vector3.zero, typeof(RectTransform), typeof(Canvas)).AddComponent<UICanvasHandler>();
-		tCanvas._ScreenPrefabs = Screens.Build(tHolder.transform);
-		Camera(Vector3.zero);
+		tCanvas._ScreenPrefabs = Screens.Build(tHolder);
+		Camera();
 
 		var tLoading = UnityEngine.Object.Instantiate(Array.Find(tCanvas._ScreenPrefabs, s => s.name == "LoadingScreen"), tCanvas.transform);
 		tLoading.name = "LoadingScreen";
@@ -65,7 +67,7 @@ static class Scenes
 	/// <summary>The menu's background: prisoners running from the left, the first stopped by a dummy.</summary>
 	static void MainMenu()
 	{
-		Camera(Vector3.zero);
+		Camera();
 		var tPrefabs = Holder();
 		var tDead = Make("ThiefDead", tPrefabs, Vector3.zero, typeof(Animator));
 		tDead.tag = "Thief";
@@ -100,8 +102,7 @@ static class Scenes
 	static void Level()
 	{
 		var tPrefabs = Holder();
-		var tCamera = Make("Main Camera", null, Vector3.zero, typeof(Camera), typeof(CameraShaker));
-		tCamera.tag = "MainCamera";
+		var tCamera = Camera(typeof(CameraShaker));
 
 		var tLabel = Make("ShotLabel", tPrefabs, Vector3.zero, typeof(TextMesh), typeof(ShotInfoHandler));
 		var tBlood = Make("Blood", tPrefabs, Vector3.zero, typeof(SelfDestroy));

@@ -42,12 +42,7 @@ public class CSocialHandler : MonoBehaviour
 	public void ShowLeaderboardUI()
 	{
 		// Not signed in yet: sign in first and show the board once that succeeds.
-		if (Social.Active == null)
-			return;
-		if (Social.localUser.authenticated)
-			Social.ShowLeaderboardUI();
-		else
-			SignIn(Social.ShowLeaderboardUI);
+		SignIn(Social.ShowLeaderboardUI);
 	}
 
 	/// <summary>

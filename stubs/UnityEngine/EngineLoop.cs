@@ -196,8 +196,7 @@ namespace UnityEngine
 				if (!mInvokes.Contains(i)) continue;
 				if (i.mRepeat > 0f) i.mDue += i.mRepeat; else mInvokes.Remove(i);
 				if (Object.IsNull(i.mTarget)) { mInvokes.Remove(i); continue; }
-				MethodInfo m = FindMethod(i.mTarget.GetType(), i.mMethod, 0);
-				if (m != null) Guard(() => m.Invoke(i.mTarget, m.GetParameters().Length == 0 ? null : new object[m.GetParameters().Length]));
+				Send(i.mTarget, i.mMethod);
 			}
 		}
 

@@ -16,7 +16,6 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour mOwner;
 		internal string mName;
-		internal IEnumerator mRoutine;
 		internal System.Collections.Generic.Stack<IEnumerator> mStack = new System.Collections.Generic.Stack<IEnumerator>();
 		internal float mResumeAt = -1f;
 		internal int mResumeFrame;
@@ -80,7 +79,7 @@ namespace UnityEngine
 		}
 		Coroutine Begin(IEnumerator routine, string methodName)
 		{
-			var c = new Coroutine { mOwner = this, mName = methodName, mRoutine = routine };
+			var c = new Coroutine { mOwner = this, mName = methodName };
 			c.mStack.Push(routine);
 			EngineLoop.mCoroutines.Add(c);
 			if (!c.Step()) EngineLoop.mCoroutines.Remove(c);
