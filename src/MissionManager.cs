@@ -277,7 +277,7 @@ public class MissionManager : MonoBehaviour
 
                     CRegister._GameManager.LevelNumber += 1;
 
-                    UnlockedLev += 1;
+                    UnlockedLev = Mathf.Max (UnlockedLev, 1);
 
                     // The unlocked level is written only when it does not go below the stored
                     // value, so saved progress never decreases.
@@ -312,7 +312,7 @@ public class MissionManager : MonoBehaviour
 
                     CRegister._GameManager.LevelNumber += 1;
 
-                    UnlockedLev += 1;
+                    UnlockedLev = Mathf.Max (UnlockedLev, 2);
 
                     if (UnlockedLev >= PlayerPrefs.GetInt("UnlockedLevel"))
                     {

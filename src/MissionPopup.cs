@@ -24,15 +24,7 @@ public class MissionPopup : GUIItemsManager {
 	public override void OnButtonCallBack (GUIItem item)
 	{
 		if (item.name == "Play") {
-			int LvlNum = CRegister._GameManager.LevelNumber;
-			if (LvlNum == 1) {
-				SceneManager.LoadScene ("Level 1");
-			} else if(LvlNum == 2){
-				SceneManager.LoadScene ("Level 2");
-			}
-			else{
-				SceneManager.LoadScene ("Level 3");
-			}
+			LoadLevel ();
 			// The close animation runs after the scene load request; OnScreenClosed then picks
 			// calibration or the in-game screen.
 			UICanvasHandler.Instance.CloseScreen (name, OnScreenClosed);
@@ -51,6 +43,19 @@ public class MissionPopup : GUIItemsManager {
 		}
 
 		CSoundManager.Instance.SFXPlayer.Play (Common.SFX_Click, 1.0f);
+	}
+
+	void LoadLevel()
+	{
+		int LvlNum = CRegister._GameManager.LevelNumber;
+		if (LvlNum == 1) {
+			SceneManager.LoadScene ("Level 1");
+		} else if(LvlNum == 2){
+			SceneManager.LoadScene ("Level 2");
+		}
+		else{
+			SceneManager.LoadScene ("Level 3");
+		}
 	}
 
 	void OnSceneLoad()
@@ -85,6 +90,7 @@ public class MissionPopup : GUIItemsManager {
 	public override void OnKeyPressed ()
 	{
 		if (!mbIsAnimating) {
+			LoadLevel ();
 			UICanvasHandler.Instance.CloseScreen (name, OnScreenClosed);
 			// Freezes time after half a second, once the popup has closed.
 			Invoke ("OnSceneLoad", 0.5f);

@@ -25,6 +25,7 @@ public class PauseScreen : GUIItemsManager
             // Time.timeScale persists across screens and scene loads, so it is reset to 1 before
             // leaving. Resume does not change it here.
             Time.timeScale = 1f;
+            CRegister._MissionHandler.OnNewMission();
             OnNextorRetry();
         }
         else if (item.name == "Home")

@@ -65,6 +65,10 @@ public class MissionTests
 		Assert.DoesNotContain("TutorialPage", s.Step("tap Play", 4));
 		Assert.Equal(1, s.Saved("Tutorial"));
 		Assert.Equal(1, s.Saved("DragInput"));
+		// The back key on the tutorial page starts the mission as Play does.
+		var b = new Session();
+		b.Run("wait 5; tap Play; tap Level 1; tap Mission1; tap Play; back; tap Calibarate");
+		Assert.Contains("screen GameArea: [Pause] [Finish] [BulletTrigger] [ZoomIn] \"6/6\" \"Shoot : 0/2\"", b.Step("tap Calibarate"));
 	}
 
 	[Theory]
@@ -81,6 +85,8 @@ public class MissionTests
 	[Theory]
 	[InlineData("Level 1", "LevelOneFinishedMission=19", "UnlockedLevel=0", 1, "New Ground", "Level 2 {Locked}")]
 	[InlineData("Level 3", "LevelThreeFinishedMission=19", "UnlockedLevel=2", 2, "Final Yard", "Level 3 {Locked}")]
+	// Replaying level 1's twentieth unlocks nothing more.
+	[InlineData("Level 1", "LevelOneFinishedMission=19", "UnlockedLevel=1", 1, "New Ground", "Level 2 {Locked}")]
 	public void TwentiethMissionMovesOnToTheNextLevel(string pLevel, string pFinished, string pUnlocked, int piUnlocked, string pNext, string pNoLonger)
 	{
 		var s = new Session(Skip, Drag, pFinished, pUnlocked);

@@ -120,13 +120,15 @@ public class PlayTests
 	public void PauseResumesThroughCalibrationRetriesOrGoesHomeReportingTheScore()
 	{
 		var s = new Session(Skip, "GameScore=7");
-		s.Run(Mission1 + "; tap Skip; tap Pause; tap Resume; tap Skip; back; tap Retry; tap Play; tap Pause; tap Home; tap LeaderBoard");
+		s.Run(Mission1 + "; tap Skip; tap Pause; tap Resume; tap Skip; wait 3.8; tap BulletTrigger; wait 0.5; back; tap Retry; tap Play; tap Pause; tap Home; tap LeaderBoard");
 		Assert.Contains("screen PausePopUp: [Resume] [Retry] [Home] \"PAUSED\"", s.Step("tap Pause", 1));
 		Assert.Contains("screen Calibarate", s.Step("tap Resume"));
 		Assert.Contains("screen GameArea", s.Step("tap Skip", 2));
 		Assert.Contains("screen PausePopUp", s.Step("back"));
 		Assert.Contains("screen MissionInfo: [Play] \"Kill 2 prisoners with 6 bullets.\" \"First Shot\"", s.Step("tap Retry"));
-		Assert.Contains("screen GameArea", s.Step("tap Play", 3));
+		// The kill before the pause is not carried into the retried attempt.
+		Assert.Contains("\"Shoot : 1/2\"", s.Step("wait 0.5"));
+		Assert.Contains("screen GameArea: [Pause] [Finish] [BulletTrigger] [ZoomIn] \"6/6\" \"Shoot : 0/2\"", s.Step("tap Play", 3));
 		Assert.Contains("screen MainMenu", s.Step("tap Home"));
 		Assert.Contains("log: Leaderboard: LEADERBOARD_ID 7", s.Step("tap LeaderBoard"));
 	}

@@ -19,6 +19,7 @@ namespace UnityEngine
 		public static int Abs(int value) { return Math.Abs(value); }
 		public static float Min(float a, float b) { return a < b ? a : b; }
 		public static float Max(float a, float b) { return a > b ? a : b; }
+		public static int Max(int a, int b) { return a > b ? a : b; }
 
 		public static int RoundToInt(float f) { return (int)Math.Round(f); }
 
