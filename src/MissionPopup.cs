@@ -17,6 +17,11 @@ public class MissionPopup : GUIItemsManager {
 		CRegister._GameManager._GameState = eGameState.Pause;
 		CurrentMissionNumber = CRegister._MissionManger._MissionNumber;
 		ShowMissionInfo ();
+		// The toggles open at the gyro look; drag input moves both on so they show the setting.
+		if (PlayerPrefs.GetInt ("DragInput") == 1) {
+			_Drag.onNextButton (null);
+			_Gyro.onNextButton (null);
+		}
 
 		CSoundManager.Instance.SFXPlayer.Play (Common.SFX_PopUp, 1.0f);
 	}

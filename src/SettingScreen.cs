@@ -18,6 +18,28 @@ public class SettingScreen : GUIItemsManager
 		// The slider starts at the current SFX volume, so opening the screen does not change the
 		// volume.
 		this._Slider.value = CSoundManager.Instance.SFXPlayer.Volume;
+		// Each toggle opens at state 0, the default look, and is moved on where its setting is not
+		// the default, so the two start in step.
+		foreach (GUIToggleButton tToggle in base.GetComponentsInChildren<GUIToggleButton>())
+		{
+			if (this.IsSet(tToggle.name))
+			{
+				tToggle.onNextButton(null);
+			}
+		}
+	}
+
+	private bool IsSet(string pToggle)
+	{
+		switch (pToggle)
+		{
+			case "SFXtoggle": return CSoundManager.Instance.SFXPlayer.Mute;
+			case "MusicToggle": return CSoundManager.Instance.MusicPlayer.Mute;
+			case "VibratorToggle": return PlayerPrefs.GetInt("Vibrator") == 1;
+			case "Drag": case "Gyro": return PlayerPrefs.GetInt("DragInput") == 1;
+			case "Left": return PlayerPrefs.GetInt("IsLeftHander") == 1;
+		}
+		return false;
 	}
 
 	public override void OnButtonCallBack(GUIItem item)
@@ -31,8 +53,8 @@ public class SettingScreen : GUIItemsManager
 		}
 		else if (item.name == "SFXtoggle")
 		{
-			// Each toggle's visual state and its stored setting flip together, so they must start
-			// in step or stay inverted.
+			// Each toggle's visual state and its stored setting flip together; Start puts them in
+			// step.
 			item.gameObject.GetComponent<GUIToggleButton>().onNextButton(null);
 			this.OnSFX();
 		}

@@ -83,13 +83,14 @@ public class MenuTests
 	{
 		var s = new Session("Tutorial=1", "DragInput=1");
 		s.Run("wait 5; tap Settings; tap SFXtoggle; tap MusicToggle; tap VibratorToggle; tap Left; slider 0.4; tap Cancel; tap Play; tap Settings; tap SFXtoggle; tap Cancel; quit");
-		Assert.Contains("[SFXtoggle {On}] [MusicToggle {On}] [VibratorToggle {On}] [Drag {Off}] [Gyro {On}] [Left {Off}] Volume 1.00", s.Step("tap Settings", 1));
+		Assert.Contains("[SFXtoggle {On}] [MusicToggle {On}] [VibratorToggle {On}] [Drag {On}] [Gyro {Off}] [Left {Off}] Volume 1.00", s.Step("tap Settings", 1));
 		Assert.Contains("[SFXtoggle {Off}]", s.Step("tap SFXtoggle", 1));
 		Assert.DoesNotContain("log: Sound: Click", s.Step("tap MusicToggle"));
 		Assert.Contains("[Left {On}] Volume 0.40", s.Step("slider"));
 		Assert.DoesNotContain("SettingScreen", s.Step("tap Cancel"));
 		Assert.DoesNotContain("log: Music:", s.Step("tap Play"));
-		Assert.Contains("Volume 0.40", s.Step("tap Settings", 2));
+		// Reopened, each toggle shows its setting.
+		Assert.Contains("[SFXtoggle {Off}] [MusicToggle {Off}] [VibratorToggle {Off}] [Drag {On}] [Gyro {Off}] [Left {On}] Volume 0.40", s.Step("tap Settings", 2));
 		Assert.DoesNotContain("log: Sound: Click", s.Step("tap SFXtoggle", 2));
 		Assert.Contains("log: Sound: Click", s.Step("tap Cancel", 2));
 		Assert.Equal(1, s.Saved("Vibrator"));
@@ -110,7 +111,7 @@ public class MenuTests
 		Assert.Contains("[Drag {On}] [Gyro {Off}]", s.Step("tap Gyro"));
 		Assert.Equal(1, s.Saved("DragInput"));
 		s.Run("wait 5; tap Settings; tap Drag; quit");
-		Assert.Contains("[Drag {On}] [Gyro {Off}]", s.Step("tap Drag"));
+		Assert.Contains("[Drag {Off}] [Gyro {On}]", s.Step("tap Drag"));
 		Assert.Equal(0, s.Saved("DragInput"));
 	}
 

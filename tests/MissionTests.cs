@@ -65,10 +65,11 @@ public class MissionTests
 		Assert.DoesNotContain("TutorialPage", s.Step("tap Play", 4));
 		Assert.Equal(1, s.Saved("Tutorial"));
 		Assert.Equal(1, s.Saved("DragInput"));
-		// The back key on the tutorial page starts the mission as Play does.
-		var b = new Session();
-		b.Run("wait 5; tap Play; tap Level 1; tap Mission1; tap Play; back; tap Calibarate");
-		Assert.Contains("screen GameArea: [Pause] [Finish] [BulletTrigger] [ZoomIn] \"6/6\" \"Shoot : 0/2\"", b.Step("tap Calibarate"));
+		// With drag chosen earlier the page shows it; the back key starts the mission in its level as Play does.
+		var b = new Session("DragInput=1");
+		b.Run("wait 5; tap Play; tap Level 1; tap Mission1; tap Play; back");
+		Assert.Contains("[Drag {On}] [Gyro {Off}]", b.Step("tap Play", 2));
+		Assert.Matches("screen GameArea: .*\"Shoot : 0/2\"\r?\naim ", b.Step("back"));
 	}
 
 	[Theory]
