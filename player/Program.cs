@@ -18,6 +18,8 @@ public static class Program
 	static int miLogShown;
 	static Vector2 mvTouch;
 	static bool mbShaken;
+	static List<GameObject> mlShownScreens = new List<GameObject>();
+	static List<(GameObject Screen, string Name)> mlOpenedScreens = new List<(GameObject, string)>();
 
 	public static int Main(string[] args)
 	{
@@ -101,13 +103,19 @@ public static class Program
 		for (int i = 0; i < Mathf.RoundToInt(pfSeconds / FrameTime) && !EngineLoop.QuitRequested; i++) Frame();
 	}
 
-	/// <summary>One frame; a camera that moved off its place and back is seen as the view shaking.</summary>
+	/// <summary>
+	/// One frame; a camera that moved off its place and back is seen as the view shaking, and the
+	/// screens that open are noted.
+	/// </summary>
 	static void Frame()
 	{
 		var tCamera = Camera.main;
 		Vector3 tBefore = tCamera == null ? Vector3.zero : tCamera.transform.position;
 		EngineLoop.Frame(FrameTime);
 		if (tCamera != null && tCamera == Camera.main && tCamera.transform.position != tBefore) mbShaken = true;
+		// A screen that opens is kept with its name, which can still be told once it has closed.
+		foreach (var tScreen in OpenScreens().Where(o => !mlShownScreens.Contains(o) && !mlOpenedScreens.Any(p => p.Screen == o)))
+			mlOpenedScreens.Add((tScreen, tScreen.name));
 	}
 
 	/// <summary>Runs frames until no screen has animated and no scene load waited for a while (at most 6 s).</summary>
@@ -152,7 +160,12 @@ public static class Program
 	static string View()
 	{
 		var tOut = new List<string>();
-		foreach (var tScreen in OpenScreens()) tOut.Add("screen " + tScreen.name + ": " + Describe(tScreen.transform));
+		var tOpen = OpenScreens().ToList();
+		var tPassed = mlOpenedScreens.Where(p => !tOpen.Contains(p.Screen)).Select(p => p.Name).ToList();
+		if (tPassed.Count > 0) tOut.Add("passed: " + string.Join(", ", tPassed));
+		mlShownScreens = tOpen;
+		mlOpenedScreens.Clear();
+		foreach (var tScreen in tOpen) tOut.Add("screen " + tScreen.name + ": " + Describe(tScreen.transform));
 		if (mbShaken) tOut.Add("the view shook");
 		mbShaken = false;
 		var tAim = GameObject.Find("SniperPoint");
@@ -168,6 +181,11 @@ public static class Program
 		var tThieves = EngineLoop.AllObjects().Where(g => g.activeInHierarchy && g.tag == "Thief" && g.transform.parent == null)
 			.Select(g => g.name + " " + Xy(g.transform.position) + (g.GetComponent<Thief>()?._isDead == true ? " dead" : ""));
 		if (tThieves.Any()) tOut.Add("prisoners: " + string.Join(", ", tThieves));
+		var tLive = EngineLoop.AllObjects().Where(g => g.activeInHierarchy);
+		var tLabels = tLive.Select(g => g.GetComponent<TextMesh>()).Where(t => t != null).Select(t => "\"" + t.text + "\"");
+		if (tLabels.Any()) tOut.Add("labels: " + string.Join(", ", tLabels));
+		var tEffects = tLive.Where(g => g.GetComponent<SelfDestroy>() != null).Select(g => g.name);
+		if (tEffects.Any()) tOut.Add("effects: " + string.Join(", ", tEffects));
 		foreach (var tDialog in AndroidJavaObject.OpenDialogs) tOut.Add("dialog: " + tDialog.Title + " - " + tDialog.Message + " [" + string.Join("] [", tDialog.Buttons) + "]");
 		tOut.AddRange(DeviceLog.Lines.Skip(miLogShown).Select(l => "log: " + l));
 		miLogShown = DeviceLog.Lines.Count;
@@ -181,6 +199,7 @@ public static class Program
 		if (tText != null && tText.enabled && !string.IsNullOrEmpty(tText.text)) tParts.Add("\"" + tText.text + "\"");
 		var tImage = t.GetComponent<Image>();
 		if (tImage != null && tImage.type == Image.Type.Filled) tParts.Add(t.name + " " + Mathf.RoundToInt(tImage.fillAmount * 100) + "%");
+		else if (tImage?.sprite != null && t.GetComponent<Button>() == null) tParts.Add("{" + tImage.sprite.name + "}");
 		var tSlider = t.GetComponent<Slider>();
 		if (tSlider != null) tParts.Add(t.name + " " + F(tSlider.value));
 		var tScroll = t.GetComponent<ScrollRect>();

@@ -97,7 +97,8 @@ static class Scenes
 
 	/// <summary>
 	/// The prison yard seen through the scope: prisoners leave the prison on the left at z 10 and
-	/// cross the aim area to the exit on the right; weights hang above their way; a river lies below.
+	/// cross the aim area to the exit on the right; weights hang above their way, their hooks within the
+	/// aim's reach (2.5 up); a river lies below.
 	/// </summary>
 	static void Level()
 	{
@@ -148,7 +149,7 @@ static class Scenes
 		tHook.GetComponent<WeightHolder>()._Weight = tWeight.GetComponent<Rigidbody>();
 		var tGen = Make("WeightGen", null, Vector3.zero, typeof(WeightGen)).GetComponent<WeightGen>();
 		tGen._Weight = tWeight;
-		tGen._WeightPosition = Make("WeightPosition", null, new Vector3(10f, 2.3f, 10f)).transform;
+		tGen._WeightPosition = Make("WeightPosition", null, new Vector3(10f, 1.8f, 10f)).transform;
 		var tHandler = Make("WeightHandler", null, Vector3.zero, typeof(WeightHandler)).GetComponent<WeightHandler>();
 		tHandler.HangingWeight = tWeight;
 		tHandler._HangingWeightPosition = tGen._WeightPosition;

@@ -135,7 +135,7 @@ public class MenuTests
 		var s = new Session();
 		s.Run("wait 5; open Store; tap Previous; tap Next; tap Next; tap Next; tap Previous; tap Back");
 		Assert.Contains("\"ACCURACY : 50%\" \"POWER : 50%\" \"COST : $XXX\"", s.Step("tap Previous", 1));
-		Assert.Contains("\"ACCURACY : 80%\" \"POWER : 70%\"", s.Step("tap Next", 1));
+		Assert.Contains("{Gun2} \"ACCURACY : 80%\" \"POWER : 70%\"", s.Step("tap Next", 1));
 		Assert.Contains("\"ACCURACY : 100%\" \"POWER : 100%\"", s.Step("tap Next", 3));
 		Assert.Contains("\"ACCURACY : 80%\" \"POWER : 70%\"", s.Step("tap Previous", 2));
 		Assert.Contains("screen LevelSelection", s.Step("tap Back"));

@@ -48,6 +48,7 @@ public class PlayTests
 		// One click for Resume, then one for each of 3, 2, 1 and GO.
 		Assert.Equal(5, Count(tResume, "log: Sound: Click"));
 		Assert.Equal(1, Count(tResume, "screen GameArea"));
+		Assert.Contains("passed: Three, Two, One, Go", tResume);
 		Assert.DoesNotContain("PausePopUp", tResume);
 		Assert.True(RunnerX(s.Step("wait 1", 2)) > RunnerX(tResume) + 1.5f);
 	}
@@ -137,17 +138,20 @@ public class PlayTests
 	public void MenuRunnersAndTheLevelsScopeAndWeights()
 	{
 		var s = new Session(Skip, Drag);
-		s.Run("wait 5; wait 1; wait 2.5; tap Play; tap Level 1; tap Mission1; tap Play; wait 2; touch 700 360; move 786 567; release; tap BulletTrigger; wait 0.5; wait 1.5");
+		s.Run("wait 5; wait 1; wait 2.5; tap Play; tap Level 1; tap Mission1; tap Play; wait 2; touch 700 360; move 786 700; release; tap BulletTrigger; wait 0.5; wait 1.5");
 		// The first menu runner stops dead at the dummy, which goes; the next ones run on.
 		Assert.Contains("ThiefDead(Clone) (-0.48, -3.00)", s.Step("wait 1", 1));
 		Assert.Contains("log: Log: Yeah", s.Step("wait 1", 1));
 		Assert.Matches(@"ThiefRun2\(Clone\) \([0-9]", s.Step("wait 2.5"));
 		// The building fits the screen's width and the parts beside it follow.
 		Assert.Contains("widths: Building 3.56, Rope 1.78, BuildingSide 1.78, BulletProof 3.56", s.Step("tap Play", 2));
-		Assert.Contains("aim (0.96, 2.30)  scope (0.48, 1.15)", s.Step("release"));
-		Assert.Contains("(0.95, 1.89) falling", s.Step(Fire));
+		// The aim reaches the hook above a weight, clear of the weight itself; shot, the weight drops and blasts on the path.
+		Assert.Contains("aim (0.96, 2.50)  scope (0.48, 1.25)", s.Step("release"));
+		Assert.Contains("(0.95, 1.39) falling", s.Step(Fire));
 		Assert.DoesNotContain("(0.95,", Regex.Match(s.Step("wait 0.5"), "weights: .*").Value);
-		Assert.Contains("weights: (9.55, 2.30), (5.25, 2.30), (0.95, 2.30), (-3.34, 2.30), (-7.64, 2.30), (-11.94, 2.30)", s.Step("wait 1.5"));
+		Assert.Contains("effects: BombBlast(Clone)", s.Step("wait 0.5"));
+		Assert.Contains("weights: (9.55, 1.80), (5.25, 1.80), (0.95, 1.80), (-3.34, 1.80), (-7.64, 1.80), (-11.94, 1.80)", s.Step("wait 1.5"));
+		Assert.DoesNotContain("effects:", s.Step("wait 1.5"));
 	}
 
 	/// <summary>Aim (4, 0.7) meets a runner's head, (4, -0.74) a leg, (4, 0) a body; runners and sliders both pass (4, 0).</summary>
@@ -159,6 +163,7 @@ public class PlayTests
 			+ "touch 700 360; move 700 230; release; wait 0.72; tap BulletTrigger; wait 0.5; touch 700 360; move 700 427; release; wait 0.77; tap BulletTrigger; "
 			+ "wait 0.5; wait 0.84; tap BulletTrigger; wait 3");
 		Assert.Contains("\"Shoot : 0/4\" \"HeadShot : 0/1\" \"LegShot : 0/1\"", s.Step("tap Play", 2));
+		Assert.Contains("labels: \"Head Shot\"", s.Step(Fire, 1));
 		Assert.Contains("\"9/10\" \"Shoot : 1/4\" \"HeadShot : 1/1\" \"LegShot : 0/1\"", s.Step("touch", 2));
 		Assert.Contains("\"Shoot : 2/4\" \"HeadShot : 1/1\" \"LegShot : 1/1\"", s.Step("wait 0.5", 1));
 		Assert.Contains("\"Shoot : 3/4\" \"HeadShot : 1/1\" \"LegShot : 1/1\"", s.Step("wait 0.5", 2));
@@ -188,13 +193,13 @@ public class PlayTests
 	public void InLevelTwoARunnerShrugsOffABulletButNotAWeight()
 	{
 		var s = new Session(Skip, Drag, "UnlockedLevel=1", "LevelTwoFinishedMission=6");
-		s.Run("wait 5; tap Play; tap Level 2; tap Mission7; tap Play; wait 3; tap BulletTrigger; touch 700 360; move 1172 567; release; wait 0.14; tap BulletTrigger; wait 0.1");
+		s.Run("wait 5; tap Play; tap Level 2; tap Mission7; tap Play; wait 3; tap BulletTrigger; touch 700 360; move 1172 700; release; wait 0.14; tap BulletTrigger; wait 0.1");
 		// The first shot is aimed at (0, 0), where the runner's body is.
 		Assert.InRange(RunnerX(s.Step("wait 3")), -0.35f, 0.3f);
 		Assert.DoesNotContain(" dead", s.Step(Fire, 1));
 		Assert.DoesNotContain("log: Sound: Blood", s.Step(Fire, 1));
 		Assert.Contains("\"11/12\" \"Shoot : 0/5\"", s.Step("release"));
-		Assert.Contains("(5.25, 1.89) falling", s.Step(Fire, 2));
+		Assert.Contains("(5.25, 1.39) falling", s.Step(Fire, 2));
 		var tCrushed = s.Step("wait 0.1");
 		Assert.Matches(@"Running Thief \([^)]*\) dead", tCrushed);
 		Assert.Contains("\"Shoot : 1/5\"", tCrushed);
