@@ -33,9 +33,15 @@ public class JoyStickController : MonoBehaviour {
         if (Input.touchCount > 0)
         {
             mvMousePosition = Input.GetTouch(0).position;
-            // Touches on the left half of the screen are ignored. Only the right half steers.
+            bool lbTouchEnded = Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled;
+            // Touches on the left half of the screen are ignored. Only the right half steers, but a
+            // touch that ends there still releases the stick.
             if (mvMousePosition.x < Screen.width / 2)
+            {
+                if (lbTouchEnded)
+                    DeactiveJoystick();
                 return;
+            }
             mvMousePosition.Set(mvMousePosition.x, mvMousePosition.y, _InnerCircle.position.z);
             // The inner circle's depth from the camera, so the touch lands on the joystick's
             // plane.
@@ -58,7 +64,7 @@ public class JoyStickController : MonoBehaviour {
             {
                 UpdateJoyStickPosition(mvMousePosition);
                 // A touch that ends still moves the target once before the stick resets.
-                if (Input.GetTouch(0).phase == TouchPhase.Ended)
+                if (lbTouchEnded)
                 {
                     DeactiveJoystick();
                 }
@@ -79,7 +85,7 @@ public class JoyStickController : MonoBehaviour {
     {
         mvCurrentPos = pPos;
         mvTouchDifference = mvCurrentPos - mvBasePos;
-        if (mvTouchDifference.sqrMagnitude <= mfJoystickRange)
+        if (mvTouchDifference.sqrMagnitude <= mfJoystickRange * mfJoystickRange)
         {
             _InnerCircle.position = pPos;
         }

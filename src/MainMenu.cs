@@ -26,7 +26,7 @@ public class MainMenu : GUIItemsManager
         transform.GetComponent<Canvas>().planeDistance = 4;
     }
  
-    void FixedUpdate()
+    void Update()
     {
         // Escape is handled only while CRegister._isApplicationQuit is true; the Settings button
         // sets it false before opening its screen, so Back there does not raise the quit dialog.

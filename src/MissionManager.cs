@@ -57,7 +57,7 @@ public class MissionManager : MonoBehaviour
 	/// <summary>
 	/// Expects each Mission element to have three child elements in order: counts and speeds first,
 	/// then shot quotas and bullets, then objective text and name. A missing attribute throws, and
-	/// the integer and float parsing uses the current culture.
+	/// the float parsing uses the invariant culture, as the level files write a dot.
 	/// </summary>
 	void ParseXmlFile (string data)
 	{
@@ -119,13 +119,13 @@ public class MissionManager : MonoBehaviour
 
 			tsValue = tNode1.Attributes ["Speed"].Value.ToString ();
 
-			tfValue = float.Parse (tsValue);
+			tfValue = float.Parse (tsValue, System.Globalization.CultureInfo.InvariantCulture);
 
 			RunningSpeed.Add (tfValue);
 
             tsValue = tNode1.Attributes["Rate"].Value.ToString();
 
-			tfValue = float.Parse (tsValue);
+			tfValue = float.Parse (tsValue, System.Globalization.CultureInfo.InvariantCulture);
 
 			GenerationRate.Add (tfValue);
 

@@ -113,10 +113,14 @@ public class MissionPageLeveltwo : GUIItemsManager
 	void CheckCompletedMission()
 	{
 		int temp = CRegister._MissionManger.LevtwoFinishedMission;
+		// Capped at 19 so the index stays within the twenty buttons; N finished missions enable
+		// buttons 0 to N, the next mission as well.
+		if (temp >= 19)
+		{
+			temp = 19;
+		}
 	
-		// Starts at index 20 with no upper bound, so _MissionButton needs more than
-		// LevtwoFinishedMission entries; values below 20 enable nothing.
-		for (int i = 20; i <= temp; i++) 
+		for (int i = 0; i <= temp; i++) 
 		{
 			_MissionButton [i].interactable = true;
 		}			

@@ -17,11 +17,10 @@ public class WeightGen : MonoBehaviour
     {
         mWeightPos = _WeightPosition.position;
         print(mWeightPos);
-        StartCoroutine(WeightsGeneration());
-        // Runs after the coroutine has started, but the first loop pass already uses the scaled
-        // value because the coroutine only runs up to its first yield. With x = 10 the step
+        // Scaled before the coroutine starts, as its first pass runs at once. With x = 10 the step
         // becomes 4.5.
         mSpace *= mWeightPos.x;
+        StartCoroutine(WeightsGeneration());
     }
 
     IEnumerator WeightsGeneration()

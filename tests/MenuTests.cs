@@ -150,11 +150,15 @@ public class MenuTests
 		Assert.Contains("screen MissionResult: \"Mission Failed\"", s.Step("open MissionResult"));
 		Assert.DoesNotContain("MissionResult", s.Step("wait 1.5"));
 		Assert.Contains("[Mission3] [Mission4 (off)]", s.Step("open LevelPage"));
-		Assert.Contains("MissionPageLeveltwo: [Reset] [Mission1 (off)]", s.Step("open MissionPageLeveltwo"));
+		Assert.Contains("MissionPageLeveltwo: [Reset] [Mission1] [Mission2] [Mission3] [Mission4] [Mission5] [Mission6] [Mission7 (off)]", s.Step("open MissionPageLeveltwo"));
 		Assert.Contains("MissionPageLevelthree: [Reset] [Mission1] [Mission2] [Mission3] [Mission4 (off)]", s.Step("open MissionPageLevelthree"));
 		Assert.Contains("screen MissionInfo: [Play] \"Kill 3 prisoners with 8 bullets.\" \"Steady Hand\"", s.Step("tap Mission3"));
 		Assert.DoesNotContain("MissionPageLevelthree", s.Step("tap Mission3"));
 		Assert.Contains("screen InfoScreen: \"Only five Bullets Left\"", s.Step("open InfoScreen"));
+		// More finished missions than buttons open all twenty.
+		var b = new Session("LevelTwoFinishedMission=25");
+		b.Run("wait 5; open MissionPageLeveltwo");
+		Assert.Contains("[Mission19] [Mission20]\n", b.Step("open MissionPageLeveltwo").Replace("\r", ""));
 	}
 
 	[Fact]

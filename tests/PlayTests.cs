@@ -36,6 +36,10 @@ public class PlayTests
 		// The joystick takes the right half only.
 		Assert.Contains("aim (0.90, 0.60)", s.Step("release", 1));
 		Assert.Contains("aim (4.90, 0.60)  scope (2.45, 0.30)", s.Step("release", 2));
+		// A drag lifted on the left half still releases the stick: the next touch only places it.
+		var d = new Session(Skip, Drag);
+		d.Run(Mission1 + "; wait 2; touch 1000 360; move 300 360; release; touch 1200 360");
+		Assert.Contains("aim (0.00, 0.00)", d.Step("touch 1200 360"));
 	}
 
 	[Fact]
@@ -147,10 +151,10 @@ public class PlayTests
 		Assert.Contains("widths: Building 3.56, Rope 1.78, BuildingSide 1.78, BulletProof 3.56", s.Step("tap Play", 2));
 		// The aim reaches the hook above a weight, clear of the weight itself; shot, the weight drops and blasts on the path.
 		Assert.Contains("aim (0.96, 2.50)  scope (0.48, 1.25)", s.Step("release"));
-		Assert.Contains("(0.95, 1.39) falling", s.Step(Fire));
-		Assert.DoesNotContain("(0.95,", Regex.Match(s.Step("wait 0.5"), "weights: .*").Value);
+		Assert.Contains("(1.00, 1.39) falling", s.Step(Fire));
+		Assert.DoesNotContain("(1.00,", Regex.Match(s.Step("wait 0.5"), "weights: .*").Value);
 		Assert.Contains("effects: BombBlast(Clone)", s.Step("wait 0.5"));
-		Assert.Contains("weights: (9.55, 1.80), (5.25, 1.80), (0.95, 1.80), (-3.34, 1.80), (-7.64, 1.80), (-11.94, 1.80)", s.Step("wait 1.5"));
+		Assert.Contains("weights: (5.50, 1.80), (1.00, 1.80), (-3.50, 1.80), (-8.00, 1.80), (-12.50, 1.80), (-17.00, 1.80)", s.Step("wait 1.5"));
 		Assert.DoesNotContain("effects:", s.Step("wait 1.5"));
 	}
 
@@ -199,7 +203,7 @@ public class PlayTests
 		Assert.DoesNotContain(" dead", s.Step(Fire, 1));
 		Assert.DoesNotContain("log: Sound: Blood", s.Step(Fire, 1));
 		Assert.Contains("\"11/12\" \"Shoot : 0/5\"", s.Step("release"));
-		Assert.Contains("(5.25, 1.39) falling", s.Step(Fire, 2));
+		Assert.Contains("(5.50, 1.39) falling", s.Step(Fire, 2));
 		var tCrushed = s.Step("wait 0.1");
 		Assert.Matches(@"Running Thief \([^)]*\) dead", tCrushed);
 		Assert.Contains("\"Shoot : 1/5\"", tCrushed);
