@@ -9,7 +9,7 @@ public class ExpBar : MonoBehaviour
     
     public int _TotalMission;
 
-    private float t;
+    private float mfFinishedMissions;
     // Use this for initialization
     void Start()
     {
@@ -25,22 +25,22 @@ public class ExpBar : MonoBehaviour
         if (_Level == 1)
         {
             _TotalMission = 19;
-            t = CRegister._MissionManger.LevoneFinishedMission;
-            // t is a float, so the division is not truncated: 5 finished of 19 gives about 0.26
-            // rather than 0.
-            _ExpFill.fillAmount = t / _TotalMission;
+            mfFinishedMissions = CRegister._MissionManger.LevoneFinishedMission;
+            // mfFinishedMissions is a float, so the division is not truncated: 5 finished of 19
+            // gives about 0.26 rather than 0.
+            _ExpFill.fillAmount = mfFinishedMissions / _TotalMission;
         }
         else if (_Level == 2)
         {
             _TotalMission = 19;
-            t = CRegister._MissionManger.LevtwoFinishedMission;
-            _ExpFill.fillAmount = t / _TotalMission;
+            mfFinishedMissions = CRegister._MissionManger.LevtwoFinishedMission;
+            _ExpFill.fillAmount = mfFinishedMissions / _TotalMission;
         }
         else
         {
             _TotalMission = 19;
-            t = CRegister._MissionManger.LevThreeFinishedMission;
-            _ExpFill.fillAmount = t / _TotalMission;
+            mfFinishedMissions = CRegister._MissionManger.LevThreeFinishedMission;
+            _ExpFill.fillAmount = mfFinishedMissions / _TotalMission;
         }
     }
 

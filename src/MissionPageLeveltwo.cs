@@ -112,15 +112,15 @@ public class MissionPageLeveltwo : GUIItemsManager
 
 	void CheckCompletedMission()
 	{
-		int temp = CRegister._MissionManger.LevtwoFinishedMission;
+		int unlockMission = CRegister._MissionManger.LevtwoFinishedMission;
 		// Capped at 19 so the index stays within the twenty buttons; N finished missions enable
 		// buttons 0 to N, the next mission as well.
-		if (temp >= 19)
+		if (unlockMission >= 19)
 		{
-			temp = 19;
+			unlockMission = 19;
 		}
 	
-		for (int i = 0; i <= temp; i++) 
+		for (int i = 0; i <= unlockMission; i++) 
 		{
 			_MissionButton [i].interactable = true;
 		}			

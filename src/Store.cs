@@ -17,13 +17,13 @@ public class Store : GUIItemsManager
 	/// <summary>
 	/// The index of the gun shown, kept within 0..2 to match the three guns in GunInfo and _Weapon.
 	/// </summary>
-	private int w;
+	private int miWeaponIndex;
 
 	private void Start()
 	{
 		this.Init();
-		this.w = 0;
-		this.GunInfo(this.w);
+		this.miWeaponIndex = 0;
+		this.GunInfo(this.miWeaponIndex);
 	}
 
 	public override void OnButtonCallBack(GUIItem item)
@@ -31,20 +31,20 @@ public class Store : GUIItemsManager
 		if (item.name == "Next")
 		{
 			// Stops at the last gun and does not wrap.
-			if (this.w < 2)
+			if (this.miWeaponIndex < 2)
 			{
-				this.w++;
-				this.GunInfo(this.w);
-				this._CurWeapon.sprite = this._Weapon[this.w];
+				this.miWeaponIndex++;
+				this.GunInfo(this.miWeaponIndex);
+				this._CurWeapon.sprite = this._Weapon[this.miWeaponIndex];
 			}
 		}
 		else if (item.name == "Previous")
 		{
-			if (this.w > 0)
+			if (this.miWeaponIndex > 0)
 			{
-				this.w--;
-				this.GunInfo(this.w);
-				this._CurWeapon.sprite = this._Weapon[this.w];
+				this.miWeaponIndex--;
+				this.GunInfo(this.miWeaponIndex);
+				this._CurWeapon.sprite = this._Weapon[this.miWeaponIndex];
 			}
 		}
 		else if (item.name == "Back")
