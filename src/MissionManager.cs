@@ -99,31 +99,31 @@ public class MissionManager : MonoBehaviour
             
             XmlNode tNode1 = tNode.FirstChild;
 
-            tsValue = tNode1.Attributes["Count"].Value.ToString ();
+            tsValue = tNode1.Attributes["Count"].Value;
 
 			tiValue = int.Parse (tsValue);
 
 			ThiefCount.Add (tiValue);
 
-            tsValue = tNode1.Attributes ["Sliding"].Value.ToString ();
+            tsValue = tNode1.Attributes ["Sliding"].Value;
 
 			tiValue = int.Parse (tsValue);
 
 			SlidingCount.Add (tiValue);
 
-            tsValue = tNode1.Attributes ["Running"].Value.ToString ();
+            tsValue = tNode1.Attributes ["Running"].Value;
 
 			tiValue = int.Parse (tsValue);
 
 			RunningCount.Add (tiValue);
 
-			tsValue = tNode1.Attributes ["Speed"].Value.ToString ();
+			tsValue = tNode1.Attributes ["Speed"].Value;
 
 			tfValue = float.Parse (tsValue, System.Globalization.CultureInfo.InvariantCulture);
 
 			RunningSpeed.Add (tfValue);
 
-            tsValue = tNode1.Attributes["Rate"].Value.ToString();
+            tsValue = tNode1.Attributes["Rate"].Value;
 
 			tfValue = float.Parse (tsValue, System.Globalization.CultureInfo.InvariantCulture);
 
@@ -131,19 +131,19 @@ public class MissionManager : MonoBehaviour
 
 			XmlNode tNode2 = tNode1.NextSibling;
 
-            tsValue = tNode2.Attributes["HeadShot"].Value.ToString();
+            tsValue = tNode2.Attributes["HeadShot"].Value;
 
 			tiValue = int.Parse (tsValue);
 
 			HeadShotCount.Add (tiValue);
 
-            tsValue = tNode2.Attributes["Bullet"].Value.ToString();
+            tsValue = tNode2.Attributes["Bullet"].Value;
 
 			tiValue = int.Parse (tsValue);
 
 			BulletCount.Add (tiValue);
 
-            tsValue = tNode2.Attributes["LegShot"].Value.ToString();
+            tsValue = tNode2.Attributes["LegShot"].Value;
 
 			tiValue = int.Parse (tsValue);
 
@@ -151,11 +151,11 @@ public class MissionManager : MonoBehaviour
 
 			XmlNode tNode3 = tNode2.NextSibling;
 
-            tsValue = tNode3.Attributes["Objective"].Value.ToString();
+            tsValue = tNode3.Attributes["Objective"].Value;
 
 			MissionDetail.Add (tsValue);
 
-            tsValue = tNode3.Attributes["MissionName"].Value.ToString();
+            tsValue = tNode3.Attributes["MissionName"].Value;
 
             MissionName.Add (tsValue);
 		}

@@ -5,7 +5,7 @@ public class ResetPopUp : GUIItemsManager
 {
 	private void Start()
 	{
-		this.Init();
+		Init();
 	}
 
 	public override void OnButtonCallBack(GUIItem item)
@@ -13,17 +13,17 @@ public class ResetPopUp : GUIItemsManager
 		// Any button other than "Reset" closes the popup without resetting progress.
 		if (item.name == "Reset")
 		{
-			UICanvasHandler.Instance.CloseScreen(base.name, new System.Action(this.OnReset), true);
+			UICanvasHandler.Instance.CloseScreen(name, OnReset, true);
 		}
 		else
 		{
-			UICanvasHandler.Instance.CloseScreen(base.name, new System.Action(this.OnScreenClosed), true);
+			UICanvasHandler.Instance.CloseScreen(name, OnScreenClosed, true);
 		}
 	}
 
 	private void OnScreenClosed()
 	{
-		UICanvasHandler.Instance.DestroyScreen(base.gameObject);
+		UICanvasHandler.Instance.DestroyScreen(gameObject);
 	}
 
 	private void OnReset()
@@ -31,6 +31,6 @@ public class ResetPopUp : GUIItemsManager
 		// The reset event fires only after the close animation has finished, just before the popup
 		// is destroyed.
 		CRegister._EventManager.OnResetEvent();
-		UICanvasHandler.Instance.DestroyScreen(base.gameObject);
+		UICanvasHandler.Instance.DestroyScreen(gameObject);
 	}
 }

@@ -14,15 +14,15 @@ public class SettingScreen : GUIItemsManager
 
 	private void Start()
 	{
-		this.Init();
+		Init();
 		// The slider starts at the current SFX volume, so opening the screen does not change the
 		// volume.
-		this._Slider.value = CSoundManager.Instance.SFXPlayer.Volume;
+		_Slider.value = CSoundManager.Instance.SFXPlayer.Volume;
 		// Each toggle opens at state 0, the default look, and is moved on where its setting is not
 		// the default, so the two start in step.
-		foreach (GUIToggleButton tToggle in base.GetComponentsInChildren<GUIToggleButton>())
+		foreach (GUIToggleButton tToggle in GetComponentsInChildren<GUIToggleButton>())
 		{
-			if (this.IsSet(tToggle.name))
+			if (IsSet(tToggle.name))
 			{
 				tToggle.onNextButton(null);
 			}
@@ -49,39 +49,39 @@ public class SettingScreen : GUIItemsManager
 		CSoundManager.Instance.SFXPlayer.Play(Common.SFX_Click, 1f);
 		if (item.name == "Cancel")
 		{
-			UICanvasHandler.Instance.CloseScreen(base.name, new System.Action(this.OnScreenClosed), true);
+			UICanvasHandler.Instance.CloseScreen(name, OnScreenClosed, true);
 		}
 		else if (item.name == "SFXtoggle")
 		{
 			// Each toggle's visual state and its stored setting flip together; Start puts them in
 			// step.
 			item.gameObject.GetComponent<GUIToggleButton>().onNextButton(null);
-			this.OnSFX();
+			OnSFX();
 		}
 		else if (item.name == "MusicToggle")
 		{
 			item.gameObject.GetComponent<GUIToggleButton>().onNextButton(null);
-			this.OnMusic();
+			OnMusic();
 		}
 		else if (item.name == "VibratorToggle")
 		{
 			item.gameObject.GetComponent<GUIToggleButton>().onNextButton(null);
-			this.OnVibrator();
+			OnVibrator();
 		}
 		else if (item.name == "Gyro")
 		{
-			this._Gyro.onNextButton(null);
-			this.OnGyro();
+			_Gyro.onNextButton(null);
+			OnGyro();
 		}
 		else if (item.name == "Drag")
 		{
-			this._Drag.onNextButton(null);
-			this.OnDrag();
+			_Drag.onNextButton(null);
+			OnDrag();
 		}
 		else if (item.name == "Left")
 		{
-			this._Left.onNextButton(null);
-			this.OnLeftHand();
+			_Left.onNextButton(null);
+			OnLeftHand();
 		}
 	}
 
@@ -92,7 +92,7 @@ public class SettingScreen : GUIItemsManager
 
 	private void OnScreenClosed()
 	{
-		UICanvasHandler.Instance.DestroyScreen(base.gameObject);
+		UICanvasHandler.Instance.DestroyScreen(gameObject);
 		CRegister._isApplicationQuit = true;
 	}
 
@@ -136,9 +136,9 @@ public class SettingScreen : GUIItemsManager
 	public override void OnKeyPressed()
 	{
 		// The back key is ignored while the screen is animating.
-		if (!this.mbIsAnimating)
+		if (!mbIsAnimating)
 		{
-			UICanvasHandler.Instance.CloseScreen(base.name, new System.Action(this.OnScreenClosed), true);
+			UICanvasHandler.Instance.CloseScreen(name, OnScreenClosed, true);
 		}
 	}
 
@@ -154,7 +154,7 @@ public class SettingScreen : GUIItemsManager
 		}
 		// Drag and Gyro both flip the single DragInput flag, so flipping one also advances the
 		// other button and exactly one stays selected.
-		this._Gyro.onNextButton(null);
+		_Gyro.onNextButton(null);
 	}
 
 	private void OnGyro()
@@ -167,7 +167,7 @@ public class SettingScreen : GUIItemsManager
 		{
 			PlayerPrefs.SetInt("DragInput", 0);
 		}
-		this._Drag.onNextButton(null);
+		_Drag.onNextButton(null);
 	}
 
 	private void OnLeftHand()

@@ -39,12 +39,12 @@ public class ShootHandler : MonoBehaviour
 			{
 				other.GetComponentInParent<Thief>().OnDead();
 				
-				_GoBlood = (GameObject)Instantiate(_Blood,transform.position,Quaternion.identity);
+				_GoBlood = Instantiate(_Blood,transform.position,Quaternion.identity);
 
                 //play blood sound;
                 CSoundManager.Instance.SFXPlayer.Play(Common.SFX_Blood , 2f );
 				
-				GameObject mGo = (GameObject)Instantiate(_BodyPartName,transform.position,Quaternion.identity);
+				GameObject mGo = Instantiate(_BodyPartName,transform.position,Quaternion.identity);
 				// The hit collider's tag gives the label, e.g. "Head Shot", and picks the mission
 				// counter below.
 				mGo.GetComponent<TextMesh>().text = other.gameObject.tag+" Shot";

@@ -21,9 +21,9 @@ public class Store : GUIItemsManager
 
 	private void Start()
 	{
-		this.Init();
-		this.miWeaponIndex = 0;
-		this.GunInfo(this.miWeaponIndex);
+		Init();
+		miWeaponIndex = 0;
+		GunInfo(miWeaponIndex);
 	}
 
 	public override void OnButtonCallBack(GUIItem item)
@@ -31,31 +31,31 @@ public class Store : GUIItemsManager
 		if (item.name == "Next")
 		{
 			// Stops at the last gun and does not wrap.
-			if (this.miWeaponIndex < 2)
+			if (miWeaponIndex < 2)
 			{
-				this.miWeaponIndex++;
-				this.GunInfo(this.miWeaponIndex);
-				this._CurWeapon.sprite = this._Weapon[this.miWeaponIndex];
+				miWeaponIndex++;
+				GunInfo(miWeaponIndex);
+				_CurWeapon.sprite = _Weapon[miWeaponIndex];
 			}
 		}
 		else if (item.name == "Previous")
 		{
-			if (this.miWeaponIndex > 0)
+			if (miWeaponIndex > 0)
 			{
-				this.miWeaponIndex--;
-				this.GunInfo(this.miWeaponIndex);
-				this._CurWeapon.sprite = this._Weapon[this.miWeaponIndex];
+				miWeaponIndex--;
+				GunInfo(miWeaponIndex);
+				_CurWeapon.sprite = _Weapon[miWeaponIndex];
 			}
 		}
 		else if (item.name == "Back")
 		{
-			UICanvasHandler.Instance.CloseScreen(base.name, new System.Action(this.OnScreenDestroy), true);
+			UICanvasHandler.Instance.CloseScreen(name, OnScreenDestroy, true);
 		}
 	}
 
 	private void OnScreenDestroy()
 	{
-		UICanvasHandler.Instance.DestroyScreen(base.gameObject);
+		UICanvasHandler.Instance.DestroyScreen(gameObject);
 		// Closing the store returns to level selection.
 		UICanvasHandler.Instance.LoadScreen("LevelSelection", null, true);
 	}
@@ -64,23 +64,23 @@ public class Store : GUIItemsManager
 	{
 		if (i == 0)
 		{
-			this._Accuracy.text = "ACCURACY : 50%";
-			this._Power.text = "POWER : 50%";
-			this._Cost.text = "COST : $XXX";
+			_Accuracy.text = "ACCURACY : 50%";
+			_Power.text = "POWER : 50%";
+			_Cost.text = "COST : $XXX";
 			return;
 		}
 		if (i == 1)
 		{
-			this._Accuracy.text = "ACCURACY : 80%";
-			this._Power.text = "POWER : 70%";
-			this._Cost.text = "COST : $XXX";
+			_Accuracy.text = "ACCURACY : 80%";
+			_Power.text = "POWER : 70%";
+			_Cost.text = "COST : $XXX";
 			return;
 		}
 		if (i == 2)
 		{
-			this._Accuracy.text = "ACCURACY : 100%";
-			this._Power.text = "POWER : 100%";
-			this._Cost.text = "COST : $XXX";
+			_Accuracy.text = "ACCURACY : 100%";
+			_Power.text = "POWER : 100%";
+			_Cost.text = "COST : $XXX";
 		}
 	}
 }

@@ -36,13 +36,13 @@ public class ThiefManager : MonoBehaviour
 	void ThiefRunGen()
 	{
 		// Index 0 must be the running prefab and index 1 the sliding one.
-		GameObject mGo = (GameObject)Instantiate(_Thief[0], _RunStart.position , Quaternion.Euler(_Thief[0].transform.eulerAngles) );
+		GameObject mGo = Instantiate(_Thief[0], _RunStart.position , Quaternion.Euler(_Thief[0].transform.eulerAngles) );
 		mGo.GetComponent<Thief>().eThiefType = _ThiefType.running;
 	}
 	
 	void ThiefSlide()
 	{
-		GameObject mGo = (GameObject)Instantiate(_Thief[1],_SlideStart.position , Quaternion.Euler(_Thief[1].transform.eulerAngles));
+		GameObject mGo = Instantiate(_Thief[1],_SlideStart.position , Quaternion.Euler(_Thief[1].transform.eulerAngles));
 		mGo.GetComponent<Thief>().eThiefType = _ThiefType.sliding;
 	}
 	

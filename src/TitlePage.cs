@@ -7,17 +7,17 @@ public class TitlePage : GUIItemsManager
 	{
 		// Invoke looks the method up by name, so renaming CloseTitlePage breaks the call without a
 		// compile error.
-		base.Invoke("CloseTitlePage", 2f);
+		Invoke("CloseTitlePage", 2f);
 	}
 
 	private void CloseTitlePage()
 	{
-		UICanvasHandler.Instance.CloseScreen(base.name, new System.Action(this.OnCloseScreen), true);
+		UICanvasHandler.Instance.CloseScreen(name, OnCloseScreen, true);
 	}
 
 	private void OnCloseScreen()
 	{
-		UICanvasHandler.Instance.DestroyScreen(base.gameObject);
+		UICanvasHandler.Instance.DestroyScreen(gameObject);
 		UICanvasHandler.Instance.LoadScreen("MainMenu", null, true);
 	}
 }

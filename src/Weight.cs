@@ -50,7 +50,7 @@ public class Weight : MonoBehaviour
 	
 	private void BombBlast()
 	{
-		_refBomb = (GameObject)Instantiate(_BombBlast,transform.position,Quaternion.identity);
+		_refBomb = Instantiate(_BombBlast,transform.position,Quaternion.identity);
 	}
 
     private void PlayRandomScreamSound()
