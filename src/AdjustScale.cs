@@ -17,9 +17,7 @@ public class AdjustScale : MonoBehaviour
 	/// </summary>
 	void ResizeRope()
 	{
-		float ScaleRatio;
-		Vector3 mvBuildingScale  = _Building.localScale;
-		ScaleRatio = mvBuildingScale.x / _BuildingInitialScale.x;
+		float ScaleRatio = _Building.localScale.x / _BuildingInitialScale.x;
 
 		transform.localScale = new Vector3(transform.localScale.x * ScaleRatio , transform.localScale.y ,
 		                                   transform.localScale.z);

@@ -98,11 +98,8 @@ public class CAdmobHelper : MonoBehaviour
 
 	public void HandleRewardBasedVideoRewarded(object sender, Reward args)
 	{
-		string type = args.Type;
-		double amount = args.Amount;
-
 		// Fractional amounts are cut toward zero, e.g. 2.9 gives 2.
-		int intAmount = (int)amount;
+		int intAmount = (int)args.Amount;
 
 		if (mRewardCallback != null) {
 			mRewardCallback(intAmount);

@@ -44,7 +44,7 @@ public class GameOver : GUIItemsManager
         if (item.name == "Home")
         {
             // Reported with no completion callback, so success or failure is not observed.
-            Social.ReportScore (CRegister._GameManager._Score, "LEADERBOARD_ID_PLACEHOLDER", null);
+            Social.ReportScore (CRegister._GameManager._Score, GPGSIds.leaderboard_sniperleaderboard, null);
             UICanvasHandler.Instance.CloseScreen(name, OnScreenClosed,true);
         }
         else if (item.name == "Retry")

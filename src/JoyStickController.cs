@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class JoyStickController : MonoBehaviour {
 
-    Vector3 mvTargetCurrPos = new Vector3(0, 0, 0);
+    Vector3 mvTargetCurrPos = Vector3.zero;
     public Transform _InnerCircle;
     public Transform _OuterCircle;
     public Transform _TargetObject;

@@ -6,14 +6,14 @@ using System;
 [System.Serializable]
 public class AnimationStateData
 {
-	public	Vector3 _Position = new Vector3 (0f, 0f, 0f);
-	public	Vector3 _Scale	  = new Vector3 (1f, 1f, 1f);
+	public	Vector3 _Position = Vector3.zero;
+	public	Vector3 _Scale	  = Vector3.one;
 	/// <summary>
 	/// Euler angles. Start and end both default to (1,1,1), so no rotation is tweened unless one of
 	/// them is changed.
 	/// </summary>
 	public	Vector3 _Rotation = new Vector3(1f, 1f, 1f);
-	public	Color	_Color	  = new Color (1f, 1f, 1f, 1f);
+	public	Color	_Color	  = Color.white;
 }
 #endregion
 

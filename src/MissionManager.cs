@@ -185,9 +185,7 @@ public class MissionManager : MonoBehaviour
 				break;
         }
 
-		string tsFileD = _xmlFile.text;
-
-		ParseXmlFile (tsFileD);
+		ParseXmlFile (_xmlFile.text);
 	}
 
 	void ResetAllList ()

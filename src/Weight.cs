@@ -10,8 +10,7 @@ public class Weight : MonoBehaviour
 	private Vector3 mvInitialEulerAngle;
 	public GameObject _BombBlast;
 	private GameObject _refBomb;
-	private Vector3 mvZeroScale =new Vector3(0,0,0);
-	private Vector3 mvScale =new Vector3(0,0,0);
+	private Vector3 mvScale = Vector3.zero;
 	// Use this for initialization
 	void Start ()
 	{
@@ -87,7 +86,7 @@ public class Weight : MonoBehaviour
 	private void ResetPosition()
 	{
 		// Starts from zero scale so the respawned weight grows back in.
-		transform.localScale =mvZeroScale;
+		transform.localScale = Vector3.zero;
 		// The previous blast effect is removed only when the weight respawns.
 		Destroy(_refBomb);
 		InvokeRepeating("Scaleup", 0.02f, 0.02f);
