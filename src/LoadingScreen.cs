@@ -13,7 +13,7 @@ public class LoadingScreen : GUIItemsManager
 	void Start()
 	{		
 		CAdmobHelper.Instance.Initialize ();
-		// Activated before CSocialHandler initialises, since that handler presumably uses the Play
+		// Activated before CSocialHandler initialises, since that handler signs in through the Play
 		// Games platform.
 		PlayGamesPlatform.Activate ();
 		CSocialHandler.Instance.Initialize ();
