@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public class GameManager : MonoBehaviour {
 
@@ -21,6 +22,19 @@ public class GameManager : MonoBehaviour {
         // This reads 0 when no score has been saved yet.
         _Score = PlayerPrefs.GetInt("GameScore");
         _isLeft = PlayerPrefs.GetInt("IsLeftHander") == 1;
+	}
+
+	/// <summary>Loads the scene of LevelNumber; any number but 1 or 2 loads Level 3.</summary>
+	public void LoadLevel()
+	{
+		if (LevelNumber == 1) {
+			SceneManager.LoadScene ("Level 1");
+		} else if(LevelNumber == 2){
+			SceneManager.LoadScene ("Level 2");
+		}
+		else{
+			SceneManager.LoadScene ("Level 3");
+		}
 	}
 
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Shows a mission's name and details before play and picks the next screen.
@@ -30,15 +29,7 @@ public class MissionInfo : GUIItemsManager {
 			// A Tutorial value of 1 means the tutorial was seen; otherwise the tutorial page opens
 			// first.
 			if (PlayerPrefs.GetInt ("Tutorial") == 1) {
-				int LvlNum = CRegister._GameManager.LevelNumber;
-				if (LvlNum == 1) {
-					SceneManager.LoadScene ("Level 1");
-				} else if(LvlNum == 2){
-					SceneManager.LoadScene ("Level 2");
-				}
-				else{
-					SceneManager.LoadScene ("Level 3");
-				}
+				CRegister._GameManager.LoadLevel ();
 				Invoke ("OnSceneLoad", 0.1f);
 			} else {
 				UICanvasHandler.Instance.CloseScreen(name, LoadTutorial);
@@ -90,15 +81,7 @@ public class MissionInfo : GUIItemsManager {
 	{
 		if (!mbIsAnimating) {
 			if (PlayerPrefs.GetInt ("Tutorial") == 1) {
-				int LvlNum = CRegister._GameManager.LevelNumber;
-				if (LvlNum == 1) {
-					SceneManager.LoadScene ("Level 1");
-				} else if(LvlNum == 2){
-					SceneManager.LoadScene ("Level 2");
-				}
-				else{
-					SceneManager.LoadScene ("Level 3");
-				}
+				CRegister._GameManager.LoadLevel ();
 				Invoke ("OnSceneLoad", 0.1f);
 			} else {
 				UICanvasHandler.Instance.CloseScreen (name, LoadTutorial);

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Mission popup with play and a choice between drag and tilt input.
@@ -29,7 +28,7 @@ public class MissionPopup : GUIItemsManager {
 	public override void OnButtonCallBack (GUIItem item)
 	{
 		if (item.name == "Play") {
-			LoadLevel ();
+			CRegister._GameManager.LoadLevel ();
 			// The close animation runs after the scene load request; OnScreenClosed then picks
 			// calibration or the in-game screen.
 			UICanvasHandler.Instance.CloseScreen (name, OnScreenClosed);
@@ -48,19 +47,6 @@ public class MissionPopup : GUIItemsManager {
 		}
 
 		CSoundManager.Instance.SFXPlayer.Play (Common.SFX_Click, 1.0f);
-	}
-
-	void LoadLevel()
-	{
-		int LvlNum = CRegister._GameManager.LevelNumber;
-		if (LvlNum == 1) {
-			SceneManager.LoadScene ("Level 1");
-		} else if(LvlNum == 2){
-			SceneManager.LoadScene ("Level 2");
-		}
-		else{
-			SceneManager.LoadScene ("Level 3");
-		}
 	}
 
 	void OnSceneLoad()
@@ -95,7 +81,7 @@ public class MissionPopup : GUIItemsManager {
 	public override void OnKeyPressed ()
 	{
 		if (!mbIsAnimating) {
-			LoadLevel ();
+			CRegister._GameManager.LoadLevel ();
 			UICanvasHandler.Instance.CloseScreen (name, OnScreenClosed);
 			// Freezes time after half a second, once the popup has closed.
 			Invoke ("OnSceneLoad", 0.5f);
